@@ -306,7 +306,7 @@ namespace IxriVex
             ca.PublicKey = ((System.Windows.Forms.Control)this.txtPubliceKey).Text;
             ca.PrivateKey = "";
             String errInfo = "";
-            CoinInfo[] water=  RuleUtils.GetCoinBalances(ca, ref errInfo);
+            CoinsBalanceInfo[] water=  RuleUtils.GetCoinBalances(ca, ref errInfo);
             if (water!=null)
             {
                 BaseProcess.Msg(BaseProcess.LocalizeString("测试连接成功"));
