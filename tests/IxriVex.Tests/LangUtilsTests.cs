@@ -6,7 +6,6 @@ using Xunit;
 
 namespace IxriVex.Tests
 {
-    [Collection("ProgramFolder")]
     public class LangUtilsTests : IDisposable
     {
         private readonly string lngFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lng.dat");
