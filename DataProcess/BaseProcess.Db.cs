@@ -223,11 +223,13 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// Inserts the entity's properties that the table has as columns (all but ID); the new ID
+        /// Inserts the entity's properties that the table has as columns (all but ID; null ones
+        /// keep the column's default); the new ID
         /// </summary>
         public static long InsertEntity(string table, object entity)
         {
             List<PropertyInfo> props = ColumnProperties(table, entity, "ID");
+            props.RemoveAll(p => p.GetValue(entity, null) == null);
             string[] names = new string[props.Count];
             string[] marks = new string[props.Count];
             object[] args = new object[props.Count];

@@ -1,6 +1,5 @@
 using System;
 using ControlLibs;
-using LocalizeUtils.Localize;
 
 namespace IxriVex
 {

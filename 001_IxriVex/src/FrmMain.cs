@@ -2422,7 +2422,7 @@ namespace IxriVex
 
         private void rbRobot_Click(object sender, EventArgs e)
         {
-            FrmOneKey frmHelp = new FrmOneKey();
+            FrmRobotConfig frmHelp = new FrmRobotConfig();
             frmHelp.ShowDialog();
         }
 

@@ -5,11 +5,9 @@ using System;
 using System.Data;
 using System.Web;
 using System.Windows.Forms;
-using ControlLibs.ChartLineEx;
 using ControlLibs;
 using ControlLibs.DataGridViewEx;
 using Newtonsoft.Json.Linq;
-using ControlLibs.PictureEditEx;
 
 namespace IxriVex
 {
