@@ -118,6 +118,7 @@ namespace ControlLibs.DataGridViewEx
             bool vScroll = VerticalScrollBar.Visible;
             summaryPanel.Padding = new Padding(0, summaryRowSpace, vScroll ? VerticalScrollBar.Width : 0, 0);
             summaryPanel.Height = RowTemplate.Height + summaryRowSpace + 2;
+            summaryGrid.Font = Font;
             summaryGrid.RowHeadersVisible = RowHeadersVisible;
             summaryGrid.RowHeadersWidth = RowHeadersWidth;
             summaryGrid.DefaultCellStyle.BackColor = summaryRowBackColor;
@@ -141,6 +142,7 @@ namespace ControlLibs.DataGridViewEx
                 return;
             }
             DataGridViewRow sumRow = summaryGrid.Rows[0];
+            sumRow.Height = RowTemplate.Height;
             foreach (DataGridViewColumn c in Columns.Cast<DataGridViewColumn>().OrderBy(col => col.DisplayIndex))
             {
                 DataGridViewColumn s = summaryGrid.Columns[c.Index];

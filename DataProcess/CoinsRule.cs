@@ -28,7 +28,7 @@ namespace DataProcess
             "AmendPercentBack", "CloseGridPosition", "EnableEQPriceCheck", "MinTradeAmt" };
 
         /// <summary>
-        /// 运行状态字段: 工作线程推进规则时改变、由 SaveCachedData 写回的字段
+        /// 运行状态字段: 工作线程推进规则时改变、由 SaveCachedData 写回的字段(Status 须在第一位)
         /// </summary>
         private static readonly string[] StateFields = new string[] {
             "Status", "BuyTime", "BuyPrice", "CoinsAmt", "InvestAmt", "ProfitsAmt", "HasReinforceTimes", "LastMessage",

@@ -116,21 +116,33 @@ namespace DataProcess
             return ExchangeHttp.Balances(account, amount, sums);
         }
 
+        /// <summary>
+        /// 撤单, 见Cancel
+        /// </summary>
         public static bool CancelBill(string billId, string apiKey, string apiSecret, string privateKey, ref string log)
         {
             return Cancel("hb", billId, apiKey, apiSecret, ref log);
         }
 
+        /// <summary>
+        /// 订单状态, 见Query
+        /// </summary>
         public static string QueryBillStatus(string billId, string apiKey, string apiSecret, string privateKey, ref string RetData, ref decimal coinQty, ref decimal equalCoinQty)
         {
             return Query("hb", billId, apiKey, apiSecret, ref RetData, ref coinQty, ref equalCoinQty);
         }
 
+        /// <summary>
+        /// 下单, 见Place
+        /// </summary>
         public static bool PlaceOrder(ref string orderId, string coinName, string equalCoinName, bool isBuy, decimal price, decimal amount, string apiKey, string apiSecret, ref string errMsg)
         {
             return Place("hb", ref orderId, coinName, equalCoinName, isBuy, price, amount, apiKey, apiSecret, ref errMsg);
         }
 
+        /// <summary>
+        /// 深度, 见Depth
+        /// </summary>
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
             return Depth("hb", coinName, equalCoinName, ref bids, ref asks, ref errMsg);

@@ -61,6 +61,13 @@ namespace Entity
             set { _ApiSecret = value; }
             get { return this._ApiSecret; }
         }
+        /// <summary>
+        /// 列表显示用的 Secret: 只露出前4位, 其余以*代替
+        /// </summary>
+        public string DisplayApiSecret
+        {
+            get { return string.IsNullOrEmpty(_ApiSecret) ? "" : (_ApiSecret.Length <= 4 ? "****" : _ApiSecret.Substring(0, 4) + new string('*', _ApiSecret.Length - 4)); }
+        }
         private string _PublicKey;
         /// <summary>
         /// 公钥(部分平台的第三个凭据, 如 passphrase)
