@@ -85,7 +85,7 @@ namespace FuncUtility
         /// <summary>
         /// 精度四舍五入(与Entity.BaseEntity相同的规则)
         /// </summary>
-        public static decimal RoundDecimal(decimal dec, int digits)
+        public static decimal RoundDecimal(this decimal dec, int digits)
         {
             return Math.Round(dec, digits, MidpointRounding.AwayFromZero);
         }

@@ -102,7 +102,7 @@ namespace IxriVex
                     bool bolRet = false;
                     ContractPreOrderInfo[] cpoiList = RuleUtils.GetPreOrder(cai, ccList[i], ref bolRet);
                     // Nothing is added when the lookup reports failure or returns no orders.
-                    if (bolRet && cpoiList != null && cpoiList.Length > 0)
+                    if (!bolRet && cpoiList != null && cpoiList.Length > 0)
                     {
                         int cnt2 = cpoiList.Length;
                         for (int j = 0; j < cnt2; j++)

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections;
+using System.Data;
 using System.Data.SqlClient;
 using ControlLibs;
 using DataProcess;

@@ -1,4 +1,4 @@
-// Stand-in: this program stands in for the exchanges' servers (the spot REST APIs the adapters in
+// Stand-in: this program stands in for the exchanges' servers (the spot and contract REST APIs the adapters in
 // DataProcess call); it is not their code. Every answer is made from the in-memory state in Market.
 //
 //   mono StandIn.exe <port> [--seed N] [--balances USDT=10000,BTC=1,ETH=10] [--broker CODE]
@@ -64,6 +64,8 @@ namespace StandIn
             Routes["fc"] = new FCoin(new Market(seed + 5, start));
             Routes["zb"] = new ZB(new Market(seed + 6, start));
             Routes["ok"] = new OKEx(new Market(seed + 7, start));
+            FuturesExchange.Register(Routes, seed, start, broker);
+            Routes["vendor"] = new Vendor(Routes);
         }
 
         public static Server FromArgs(string[] args)
@@ -87,7 +89,7 @@ namespace StandIn
             {
                 foreach (Exchange e in Routes.Values)
                 {
-                    lock (e.Market) e.Market.Step();
+                    lock (e.Market) e.Step();
                 }
             }, null, 500, 500);
         }
@@ -208,6 +210,11 @@ namespace StandIn
         public Market Market;
 
         public abstract Reply Handle(Req r);
+
+        /// <summary>
+        /// One step of the market's walk (the futures exchanges also fill their crossed orders)
+        /// </summary>
+        public virtual void Step() { Market.Step(); }
 
         public static string Secret(string key) { return key + "-secret"; }
 
