@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Entity;
+using FuncUtility;
 
 namespace DataProcess
 {
@@ -13,7 +14,7 @@ namespace DataProcess
 
     /// <summary>
     /// 现货深度(NetworkType 1): 经各交易所适配器轮询BaseProcess.SpotMarketData中每个键("ETHUSDT@BA")的深度,
-    /// 写成FrmMain的值格式"[pubStamp,openStamp,买盘,卖盘]"(pubStamp为取得深度的时间, openStamp为当天UTC零点, 都是Unix毫秒)
+    /// 写成FrmMain的值格式"[pubStamp,openStamp,买盘,卖盘]"(pubStamp为取得深度的(校正后)时间, openStamp为当天UTC零点, 都是Unix毫秒)
     /// </summary>
     public class SpotMarketDepthClient
     {
@@ -64,7 +65,12 @@ namespace DataProcess
             {
                 try
                 {
-                    foreach (string key in new List<string>(market.Keys))
+                    List<string> keys;
+                    lock (market)
+                    {
+                        keys = new List<string>(market.Keys);
+                    }
+                    foreach (string key in keys)
                     {
                         string[] s = key.Split('@');
                         DepthQuery query;
@@ -74,10 +80,16 @@ namespace DataProcess
                         }
                         CoinsPriceInfo pair = prices.GetItem(s[1].ToLower(), s[0]);
                         string bids = "", asks = "", err = "";
-                        if (pair.ID > 0 && query(pair.CoinName, pair.EqualCoinName, ref bids, ref asks, ref err) && market.ContainsKey(key))
+                        if (pair.ID > 0 && query(pair.CoinName, pair.EqualCoinName, ref bids, ref asks, ref err))
                         {
-                            long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-                            market[key] = "[" + now + "," + (now - now % 86400000L) + "," + bids + "," + asks + "]";
+                            long now = Utils.GetLong(ExchangeHttp.UnixMs());
+                            lock (market)
+                            {
+                                if (market.ContainsKey(key))
+                                {
+                                    market[key] = "[" + now + "," + (now - now % 86400000L) + "," + bids + "," + asks + "]";
+                                }
+                            }
                         }
                         else if (err != "")
                         {
