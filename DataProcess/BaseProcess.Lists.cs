@@ -35,11 +35,11 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 补仓方式(1计划补仓2回补仓)
+        /// 补仓参考价(0最后买入价格1计划补仓2回补仓3首次买入价; 添加规则时默认0)
         /// </summary>
         public static ReinforceTypeInfo[] GetReinforceTypeList()
         {
-            return TypeList<ReinforceTypeInfo>(1, "计划补仓", 2, "回补仓");
+            return TypeList<ReinforceTypeInfo>(0, "最后买入价格", 1, "计划补仓", 2, "回补仓", 3, "首次买入价");
         }
 
         /// <summary>

@@ -12,6 +12,11 @@ namespace DataProcess
     {
         private static readonly DateTime NtpEpoch = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
+        /// <summary>
+        /// 时间服务器设置(App.config的NtpServer, 可带端口); 设置时代替程序指定的服务器
+        /// </summary>
+        public static string Server = System.Configuration.ConfigurationManager.AppSettings["NtpServer"];
+
         private readonly string host;
         private readonly int port = 123;
 
@@ -20,6 +25,10 @@ namespace DataProcess
         /// </summary>
         public NTPClient(string host)
         {
+            if (!string.IsNullOrEmpty(Server))
+            {
+                host = Server;
+            }
             int colon = host.LastIndexOf(':');
             if (colon > 0)
             {

@@ -13,6 +13,7 @@ standin=$!
 trap 'kill $standin 2>/dev/null || true' EXIT
 sed -E -e "s#(key=\"ApiUrl_([a-z0-9]+)\" value=\")[^\"]*#\1http://127.0.0.1:$port/\2#" \
        -e "s#(key=\"BaseDomain\" value=\")[^\"]*#\1http://127.0.0.1:$port/vendor/#" \
+       -e "s#(key=\"NtpServer\" value=\")[^\"]*#\1127.0.0.1:$port#" \
        001_IxriVex/App.config > "$out/IxriVex.exe.config"
 if [ -z "${DISPLAY:-}" ]; then
     Xvfb :98 -screen 0 1280x1024x24 >/dev/null 2>&1 &

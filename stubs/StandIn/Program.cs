@@ -52,6 +52,7 @@ namespace StandIn
         public readonly Dictionary<string, Exchange> Routes = new Dictionary<string, Exchange>(StringComparer.OrdinalIgnoreCase);
         private readonly HttpListener listener = new HttpListener();
         private Timer timer;
+        private NtpResponder ntp;
 
         public Server(int port, int seed, string balances, string broker)
         {
@@ -84,6 +85,7 @@ namespace StandIn
         {
             listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
             listener.Start();
+            ntp = new NtpResponder(Port);
             new Thread(Loop) { IsBackground = true }.Start();
             timer = new Timer(o =>
             {
@@ -97,6 +99,7 @@ namespace StandIn
         public void Stop()
         {
             timer.Dispose();
+            ntp.Stop();
             listener.Close();
         }
 
