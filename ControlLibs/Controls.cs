@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 // 只换外观名称的控件: 各自沿用Windows Forms基类的全部功能
@@ -67,7 +68,21 @@ namespace ControlLibs.WebBrowserEx
 
 namespace ControlLibs.DataGridViewNiceEx
 {
-    public class DataGridViewNiceEx : DataGridView { }
+    public class DataGridViewNiceEx : DataGridView
+    {
+        /// <summary>
+        /// Mono selects the first row while Rows.Add is still adding it, before its values are set:
+        /// SelectionChanged is raised once more after the add, so handlers read the row's values.
+        /// </summary>
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            base.OnRowsAdded(e);
+            if (e.RowIndex == 0 && IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(() => OnSelectionChanged(EventArgs.Empty)));
+            }
+        }
+    }
 }
 
 namespace ControlLibs.DateTimePickerEx

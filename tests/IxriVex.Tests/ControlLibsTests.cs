@@ -141,5 +141,23 @@ namespace IxriVex.Tests
                 Assert.True(((ToolStripButton)strip.Items[0]).Checked);
             }
         }
+
+        [Fact]
+        public void NiceGridTellsSelectionAfterTheFirstRowsValuesAreSet()
+        {
+            using (Form form = new Form())
+            {
+                ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx grid = new ControlLibs.DataGridViewNiceEx.DataGridViewNiceEx();
+                grid.Columns.Add("ID", "ID");
+                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                form.Controls.Add(grid);
+                form.Show();
+                object seen = null;
+                grid.SelectionChanged += delegate { if (grid.SelectedRows.Count > 0) seen = grid.SelectedRows[0].Cells["ID"].Value; };
+                grid.Rows.Add(new object[] { 42L });
+                Application.DoEvents();
+                Assert.Equal(42L, seen);
+            }
+        }
     }
 }
