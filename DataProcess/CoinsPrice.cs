@@ -134,11 +134,11 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 所有交易所的计价币
+        /// 现货交易所的计价币(合约交易对的EqualCoinName是周期, 不列)
         /// </summary>
         public string[] GetEqualLists()
         {
-            return Column("SELECT DISTINCT EqualCoinName AS Name FROM CoinsPrice ORDER BY Name");
+            return Column("SELECT DISTINCT EqualCoinName AS Name FROM CoinsPrice WHERE ApiCode NOT IN (SELECT ApiCode FROM CoinsApi WHERE ',' || ModuleConfig || ',' LIKE '%,contract,%') ORDER BY Name");
         }
 
         /// <summary>

@@ -2,7 +2,7 @@
 # Starts IxriVex against the stand-in: builds the solution, starts stubs/StandIn (stand-in for the
 # exchanges and the vendor's server) on a free local port, writes the built IxriVex.exe.config from
 # App.config with every host setting pointed at that port, and runs the program under Mono on an X
-# display (Xvfb when none is set).
+# display (Xvfb when none is set), with stubs/fonts.conf as the font settings.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build IxriVex.sln -v q -nologo
@@ -20,5 +20,6 @@ if [ -z "${DISPLAY:-}" ]; then
     trap 'kill $standin $! 2>/dev/null || true' EXIT
     export DISPLAY=:98
 fi
+export FONTCONFIG_FILE=$PWD/stubs/fonts.conf
 cd "$out"
 MONO_IOMAP=all mono IxriVex.exe

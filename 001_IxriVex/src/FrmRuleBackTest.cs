@@ -134,7 +134,9 @@ namespace IxriVex
 		private void UpdateReport(string str)
 		{
 			// Invoke waits until the label is set on the UI thread, so the status loop is paced by
-			// the UI.
+			// the UI. Errors are swallowed, as after the form is closed, while the loop goes on.
+			try
+			{
 			if (base.InvokeRequired)
 			{
 				FrmRuleBackTest.UpdateReportCallBack d = new FrmRuleBackTest.UpdateReportCallBack(this.UpdateReport);
@@ -145,6 +147,8 @@ namespace IxriVex
 				return;
 			}
 			this.lblReport.Text = str;
+			}
+			catch { }
 		}
 
 		protected override void Dispose(bool disposing)

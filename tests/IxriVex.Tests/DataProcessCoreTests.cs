@@ -144,7 +144,7 @@ namespace IxriVex.Tests
             Assert.Equal(2, prices.Search("ba", "", "", 1).Length);
             Assert.Equal(eth.ID, Assert.Single(prices.Search("ba", "", "", 0)).ID);
             Assert.Equal(new[] { "BTC", "USDT" }, prices.GetEqualList("ba"));
-            Assert.Equal(new[] { "BTC", "PC", "USDT" }, prices.GetEqualLists());
+            Assert.Equal(new[] { "BTC", "USDT" }, prices.GetEqualLists());
             Assert.Equal(new[] { "BTC", "ETH" }, prices.GetDistinctCoinList("ba"));
             Assert.Equal(new[] { "BTC" }, prices.GetCointractList());
             Assert.Equal("bac", Assert.Single(prices.GetCointractItemList()).ApiCode);
