@@ -19,21 +19,7 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string method, string path, string query, string apiKey, string apiSecret, ref string errMsg)
         {
-            Dictionary<string, string> headers = null;
-            if (apiKey != null)
-            {
-                query += (query == "" ? "" : "&") + "recvWindow=10000&timestamp=" + ExchangeHttp.UnixMs();
-                query += "&signature=" + ExchangeHttp.Hex(ExchangeHttp.Hmac("SHA256", apiSecret, query));
-                headers = new Dictionary<string, string> { { "X-MBX-APIKEY", apiKey } };
-            }
-            string url = ExchangeHttp.BaseUrl("bac", "https://fapi.binance.com") + path + (query == "" ? "" : "?" + query);
-            JToken ret = ExchangeHttp.Parse(ExchangeHttp.Send(method, url, null, null, headers, ref errMsg), ref errMsg);
-            if (ret is JObject && ret["code"] != null && ret["msg"] != null && (int)ret["code"] != 200)
-            {
-                errMsg = ret["code"] + ":" + ret["msg"];
-                return null;
-            }
-            return ret;
+            return BAUtils.Call("bac", "https://fapi.binance.com", method, path, query, apiKey, apiSecret, ref errMsg);
         }
 
         /// <summary>

@@ -19,6 +19,14 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string method, string path, string query, string apiKey, string apiSecret, ref string errMsg)
         {
+            return Call("ba", "https://api.binance.com", method, path, query, apiKey, apiSecret, ref errMsg);
+        }
+
+        /// <summary>
+        /// 币安各接口(现货ba, U本位合约bac)共用的请求: api为平台编码, defaultUrl为其真实地址; code为200的回复是成功
+        /// </summary>
+        internal static JToken Call(string api, string defaultUrl, string method, string path, string query, string apiKey, string apiSecret, ref string errMsg)
+        {
             Dictionary<string, string> headers = null;
             if (apiKey != null)
             {
@@ -26,9 +34,9 @@ namespace DataProcess
                 query += "&signature=" + ExchangeHttp.Hex(ExchangeHttp.Hmac("SHA256", apiSecret, query));
                 headers = new Dictionary<string, string> { { "X-MBX-APIKEY", apiKey } };
             }
-            string url = ExchangeHttp.BaseUrl("ba", "https://api.binance.com") + path + (query == "" ? "" : "?" + query);
+            string url = ExchangeHttp.BaseUrl(api, defaultUrl) + path + (query == "" ? "" : "?" + query);
             JToken ret = ExchangeHttp.Parse(ExchangeHttp.Send(method, url, null, null, headers, ref errMsg), ref errMsg);
-            if (ret is JObject && ret["code"] != null && ret["msg"] != null)
+            if (ret is JObject && ret["code"] != null && ret["msg"] != null && (int)ret["code"] != 200)
             {
                 errMsg = ret["code"] + ":" + ret["msg"];
                 return null;

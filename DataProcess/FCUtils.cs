@@ -20,7 +20,15 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string method, string path, SortedDictionary<string, string> body, string apiKey, string apiSecret, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl("fc", "https://api.fcoin.com") + path;
+            return Call("fc", "https://api.fcoin.com", method, path, body, apiKey, apiSecret, ref errMsg);
+        }
+
+        /// <summary>
+        /// FCoin签名的请求(现货fc, 合约站fmc共用): api为平台编码, defaultUrl为其真实地址
+        /// </summary>
+        internal static JToken Call(string api, string defaultUrl, string method, string path, SortedDictionary<string, string> body, string apiKey, string apiSecret, ref string errMsg)
+        {
+            string url = ExchangeHttp.BaseUrl(api, defaultUrl) + path;
             Dictionary<string, string> headers = null;
             if (apiKey != null)
             {

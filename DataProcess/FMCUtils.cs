@@ -21,22 +21,7 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string method, string path, SortedDictionary<string, string> body, string apiKey, string apiSecret, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl("fmc", "https://api.fmex.com") + path;
-            Dictionary<string, string> headers = null;
-            if (apiKey != null)
-            {
-                string ts = ExchangeHttp.UnixMs();
-                string payload = method + url + ts + (body == null ? "" : ExchangeHttp.Join(body, false));
-                string sign = Convert.ToBase64String(ExchangeHttp.Hmac("SHA1", apiSecret, Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(payload))));
-                headers = new Dictionary<string, string> { { "FC-ACCESS-KEY", apiKey }, { "FC-ACCESS-SIGNATURE", sign }, { "FC-ACCESS-TIMESTAMP", ts } };
-            }
-            string json = body == null ? (method == "POST" ? "" : null) : JsonConvert.SerializeObject(body);
-            JToken ret = ExchangeHttp.Parse(ExchangeHttp.Send(method, url, json, "application/json;charset=UTF-8", headers, ref errMsg), ref errMsg);
-            if (ret != null && Utils.GetInt(ret["status"]) != 0)
-            {
-                errMsg = ret["status"] + ":" + ret["msg"];
-                return null;
-            }
+            JToken ret = FCUtils.Call("fmc", "https://api.fmex.com", method, path, body, apiKey, apiSecret, ref errMsg);
             return ret == null ? null : ret["data"];
         }
 
