@@ -43,12 +43,8 @@ namespace DataProcess
         private static JToken Find(string coinName, string timeType, ref string errMsg)
         {
             Dictionary<string, JToken> all = Contracts(ref errMsg);
-            JToken s = all == null ? null : all.Values.FirstOrDefault(x => (string)x["baseAsset"] == coinName.ToUpper() && ContractHttp.Term((string)x["contractType"]) == timeType);
-            if (all != null && s == null)
-            {
-                errMsg = "没有合约" + coinName + " " + timeType;
-            }
-            return s;
+            return ContractHttp.Find(all == null ? null : all.Values, x => (string)x["baseAsset"] == coinName.ToUpper() && ContractHttp.Term((string)x["contractType"]) == timeType,
+                coinName, timeType, ref errMsg);
         }
 
         /// <summary>
@@ -113,22 +109,8 @@ namespace DataProcess
         /// </summary>
         public static bool IsCanRebate(CoinsAccountInfo account, ref string info)
         {
-            JToken ret = Call("GET", "/fapi/v1/apiReferral/ifNewUser", "brokerId=" + BaseProcess.BacBrokerID + "&type=1", account.ApiKey, account.ApiSecret, ref info);
-            if (ret == null)
-            {
-                return false;
-            }
-            if ((bool?)ret["rebateWorking"] != true)
-            {
-                info = "该币安合约账户不满足API返佣条件";
-                return false;
-            }
-            if ((bool?)ret["ifNewUser"] != true)
-            {
-                info = "该币安合约账户不是通过本软件邀请码注册的新用户";
-                return false;
-            }
-            return true;
+            return BAUtils.Rebate(Call("GET", "/fapi/v1/apiReferral/ifNewUser", "brokerId=" + BaseProcess.BacBrokerID + "&type=1", account.ApiKey, account.ApiSecret, ref info),
+                "合约账户", ref info);
         }
 
         /// <summary>
@@ -223,14 +205,7 @@ namespace DataProcess
         public static bool GetDepth(string coinName, string timeType, ref string bids, ref string asks, ref string errMsg)
         {
             JToken s = Find(coinName, timeType, ref errMsg);
-            JToken ret = s == null ? null : Call("GET", "/fapi/v1/depth", "symbol=" + s["symbol"] + "&limit=20", null, null, ref errMsg);
-            if (ret == null || ret["bids"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(s == null ? null : Call("GET", "/fapi/v1/depth", "symbol=" + s["symbol"] + "&limit=20", null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

@@ -130,19 +130,26 @@ namespace DataProcess
         /// </summary>
         public static bool IsCanRebate(CoinsAccountInfo account, ref string info)
         {
-            JToken ret = Call("GET", "/sapi/v1/apiReferral/ifNewUser", "apiAgentCode=" + BaseProcess.BaBrokerID, account.ApiKey, account.ApiSecret, ref info);
+            return Rebate(Call("GET", "/sapi/v1/apiReferral/ifNewUser", "apiAgentCode=" + BaseProcess.BaBrokerID, account.ApiKey, account.ApiSecret, ref info), "账户", ref info);
+        }
+
+        /// <summary>
+        /// ifNewUser的回复(现货与合约共用; 请求失败为null): 返佣有效且为新用户时为true, 否则写info(who为"账户"或"合约账户")
+        /// </summary>
+        internal static bool Rebate(JToken ret, string who, ref string info)
+        {
             if (ret == null)
             {
                 return false;
             }
             if ((bool?)ret["rebateWorking"] != true)
             {
-                info = "该币安账户不满足API返佣条件";
+                info = "该币安" + who + "不满足API返佣条件";
                 return false;
             }
             if ((bool?)ret["ifNewUser"] != true)
             {
-                info = "该币安账户不是通过本软件邀请码注册的新用户";
+                info = "该币安" + who + "不是通过本软件邀请码注册的新用户";
                 return false;
             }
             return true;
@@ -181,14 +188,7 @@ namespace DataProcess
         /// </summary>
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
-            JToken ret = Call("GET", "/api/v3/depth", "symbol=" + (coinName + equalCoinName).ToUpper() + "&limit=20", null, null, ref errMsg);
-            if (ret == null || ret["bids"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(Call("GET", "/api/v3/depth", "symbol=" + (coinName + equalCoinName).ToUpper() + "&limit=20", null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

@@ -101,13 +101,7 @@ namespace DataProcess
         /// </summary>
         private static JToken Contract(string api, string coinName, string timeType, ref string errMsg)
         {
-            JToken all = Contracts(api, ref errMsg);
-            JToken s = all == null || timeType != "PC" ? null : all.FirstOrDefault(x => (string)x["baseCoin"] == coinName.ToUpper());
-            if (all != null && s == null)
-            {
-                errMsg = "没有合约" + coinName + " " + timeType;
-            }
-            return s;
+            return ContractHttp.Find(Contracts(api, ref errMsg), x => timeType == "PC" && (string)x["baseCoin"] == coinName.ToUpper(), coinName, timeType, ref errMsg);
         }
 
         private static string MarginCoin(JToken s)
@@ -277,14 +271,7 @@ namespace DataProcess
         internal static bool Depth(string api, string coinName, string timeType, ref string bids, ref string asks, ref string errMsg)
         {
             JToken s = Contract(api, coinName, timeType, ref errMsg);
-            JToken ret = s == null ? null : Call(api, "GET", "/api/mix/v1/market/depth?symbol=" + s["symbol"] + "&limit=50", null, null, null, null, ref errMsg);
-            if (ret == null || ret["bids"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(s == null ? null : Call(api, "GET", "/api/mix/v1/market/depth?symbol=" + s["symbol"] + "&limit=50", null, null, null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

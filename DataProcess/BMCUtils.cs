@@ -75,12 +75,7 @@ namespace DataProcess
         private static JToken Find(string coinName, string timeType, ref string errMsg)
         {
             JToken all = Call("GET", "/instrument/active", null, null, null, ref errMsg);
-            JToken s = all == null ? null : all.FirstOrDefault(x => Coin((string)x["rootSymbol"]) == coinName.ToUpper() && (string)x["quoteCurrency"] == "USD" && Term(x, all) == timeType);
-            if (all != null && s == null)
-            {
-                errMsg = "没有合约" + coinName + " " + timeType;
-            }
-            return s;
+            return ContractHttp.Find(all, x => Coin((string)x["rootSymbol"]) == coinName.ToUpper() && (string)x["quoteCurrency"] == "USD" && Term(x, all) == timeType, coinName, timeType, ref errMsg);
         }
 
         /// <summary>

@@ -258,16 +258,66 @@ namespace DataProcess
         /// </summary>
         public static int UpdateEntity(string table, object entity)
         {
-            List<PropertyInfo> props = ColumnProperties(table, entity, "ID");
-            string[] sets = new string[props.Count];
-            object[] args = new object[props.Count + 1];
-            for (int i = 0; i < props.Count; i++)
+            return UpdateEntity(table, entity, ColumnProperties(table, entity, "ID").ConvertAll(p => p.Name));
+        }
+
+        /// <summary>
+        /// Writes the entity's properties named in columns onto the row of its ID; the number of rows changed
+        /// </summary>
+        internal static int UpdateEntity(string table, object entity, IList<string> columns)
+        {
+            List<object> args = new List<object>();
+            string sql = "UPDATE " + table + " SET " + SetClause(entity, columns, args) + " WHERE ID=@p" + args.Count;
+            args.Add(entity.GetType().GetProperty("ID").GetValue(entity, null));
+            return ExecuteNonQuery(sql, args.ToArray());
+        }
+
+        /// <summary>
+        /// "a=@pN,b=@pN+1..." for the entity's properties named in columns, their values appended to args
+        /// </summary>
+        internal static string SetClause(object entity, IList<string> columns, List<object> args)
+        {
+            string[] sets = new string[columns.Count];
+            for (int i = 0; i < columns.Count; i++)
             {
-                sets[i] = props[i].Name + "=@p" + i;
-                args[i] = props[i].GetValue(entity, null);
+                sets[i] = columns[i] + "=@p" + args.Count;
+                args.Add(entity.GetType().GetProperty(columns[i]).GetValue(entity, null));
             }
-            args[props.Count] = entity.GetType().GetProperty("ID").GetValue(entity, null);
-            return ExecuteNonQuery("UPDATE " + table + " SET " + string.Join(",", sets) + " WHERE ID=@p" + props.Count, args);
+            return string.Join(",", sets);
+        }
+
+        /// <summary>
+        /// " AND column=@pN" when value is not empty (column ends with its operator, e.g. "r.ApiCode="), the value appended to args
+        /// </summary>
+        internal static string Filter(string column, string value, List<object> args)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return "";
+            }
+            args.Add(value);
+            return " AND " + column + "@p" + (args.Count - 1);
+        }
+
+        /// <summary>
+        /// A comma list ("12,15" or "'ba','bac'") as placeholders, the values appended to args; quotes around
+        /// items are dropped, empty items skipped, numeric lists take whole numbers only. "" when no value is left
+        /// </summary>
+        internal static string InList(string list, List<object> args, bool numeric)
+        {
+            List<string> marks = new List<string>();
+            foreach (string part in (list ?? "").Split(','))
+            {
+                string value = part.Trim().Trim('\'').Trim();
+                long id = 0;
+                if (value == "" || (numeric && !long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out id)))
+                {
+                    continue;
+                }
+                marks.Add("@p" + args.Count);
+                args.Add(numeric ? (object)id : value);
+            }
+            return string.Join(",", marks.ToArray());
         }
     }
 }

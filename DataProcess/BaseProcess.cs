@@ -384,15 +384,8 @@ namespace DataProcess
         /// </summary>
         public static void ClearApi(string codes)
         {
-            string[] items = codes.Split(',');
-            string[] marks = new string[items.Length];
-            object[] args = new object[items.Length];
-            for (int i = 0; i < items.Length; i++)
-            {
-                marks[i] = "@p" + i;
-                args[i] = items[i].Trim().Trim('\'');
-            }
-            ExecuteNonQuery("DELETE FROM CoinsApi WHERE ApiCode NOT IN (" + string.Join(",", marks) + ")", args);
+            List<object> args = new List<object>();
+            ExecuteNonQuery("DELETE FROM CoinsApi WHERE ApiCode NOT IN (" + InList(codes, args, false) + ")", args.ToArray());
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using Entity;
@@ -52,17 +51,7 @@ namespace DataProcess
         public CoinsContractInfo[] GetList(string equalCoinName, string apiCode, long accountID, string searchKey, int status)
         {
             List<object> args = new List<object>();
-            string where = "1=1";
-            if (!string.IsNullOrEmpty(equalCoinName))
-            {
-                where += " AND c.EqualCoinName=@p" + args.Count;
-                args.Add(equalCoinName);
-            }
-            if (!string.IsNullOrEmpty(apiCode))
-            {
-                where += " AND c.ApiCode=@p" + args.Count;
-                args.Add(apiCode);
-            }
+            string where = "1=1" + BaseProcess.Filter("c.EqualCoinName=", equalCoinName, args) + BaseProcess.Filter("c.ApiCode=", apiCode, args);
             if (accountID > 0)
             {
                 where += " AND c.AccountID=@p" + args.Count;
@@ -112,7 +101,7 @@ namespace DataProcess
         public CoinsContractInfo[] GetEnableListByIDS(string ids)
         {
             List<object> args = new List<object>();
-            string marks = DataRows.InList(ids, args, true);
+            string marks = BaseProcess.InList(ids, args, true);
             if (marks == "")
             {
                 return new CoinsContractInfo[0];
@@ -157,7 +146,7 @@ namespace DataProcess
         /// </summary>
         public bool Update(CoinsContractInfo info)
         {
-            return DataRows.Update(Table, info, SettingColumns) > 0;
+            return BaseProcess.UpdateEntity(Table, info, SettingColumns) > 0;
         }
 
         public bool Delete(long ID)
@@ -198,7 +187,7 @@ namespace DataProcess
         public bool DisablePloyFollowByPloyIDS(string ployIDs)
         {
             List<object> args = new List<object>();
-            string marks = DataRows.InList(ployIDs, args, false);
+            string marks = BaseProcess.InList(ployIDs, args, false);
             if (marks == "")
             {
                 return false;
@@ -357,42 +346,6 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 把实体的这些列写到它ID那一行; 改动的行数
-        /// </summary>
-        public static int Update(string table, object entity, string[] columns)
-        {
-            object[] args = new object[columns.Length + 1];
-            string[] sets = new string[columns.Length];
-            for (int i = 0; i < columns.Length; i++)
-            {
-                sets[i] = columns[i] + "=@p" + i;
-                args[i] = entity.GetType().GetProperty(columns[i]).GetValue(entity, null);
-            }
-            args[columns.Length] = entity.GetType().GetProperty("ID").GetValue(entity, null);
-            return BaseProcess.ExecuteNonQuery("UPDATE " + table + " SET " + string.Join(",", sets) + " WHERE ID=@p" + columns.Length, args);
-        }
-
-        /// <summary>
-        /// 逗号分隔的列表("12,15" 或 "'12','15'")变成参数占位符, 值加到args; numeric时只取整数。没有值时为空串
-        /// </summary>
-        public static string InList(string list, List<object> args, bool numeric)
-        {
-            List<string> marks = new List<string>();
-            foreach (string part in (list ?? "").Split(','))
-            {
-                string value = part.Trim().Trim('\'').Trim();
-                long id = 0;
-                if (value == "" || (numeric && !long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out id)))
-                {
-                    continue;
-                }
-                marks.Add("@p" + args.Count);
-                args.Add(numeric ? (object)id : value);
-            }
-            return string.Join(",", marks.ToArray());
-        }
-
-        /// <summary>
         /// 数量比较到8位小数(存表经过浮点)
         /// </summary>
         public static bool Same(decimal a, decimal b)
@@ -410,26 +363,29 @@ namespace DataProcess
     }
 
     /// <summary>
-    /// 工作线程手中的规则: 取出时记下各存表列的值, 保存时只把与取出时不同的列写回。
-    /// 按线程分开, 每个线程保存的是它自己上次取出的那批; 没被工作线程改过的列(例如界面刚改的状态)不会被旧值盖掉
+    /// 工作线程手中的规则: 取出时记下各列(默认全部存表列)的值, 保存时只把与取出时不同的列写回。
+    /// 按线程分开, 每个线程保存的是它自己上次取出的那批; 没被工作线程改过的列(例如界面刚改的状态)不会被旧值盖掉。
+    /// 给了guardColumn时, 库中该列既不是取出时的也不是内存中的新值(期间被用户改过)的行不写, 以那次修改为准
     /// </summary>
     internal class WorkerRowCache<T> where T : class
     {
         private readonly string Table;
         private readonly PropertyInfo[] Props;
         private readonly PropertyInfo IDProp;
+        private readonly int GuardIndex;
         private readonly ThreadLocal<List<KeyValuePair<T, object[]>>> Pending = new ThreadLocal<List<KeyValuePair<T, object[]>>>();
 
-        public WorkerRowCache(string table)
+        public WorkerRowCache(string table, string[] columns = null, string guardColumn = null)
         {
             Table = table;
-            string[] columns = DataRows.Columns(typeof(T));
+            columns = columns ?? DataRows.Columns(typeof(T));
             Props = new PropertyInfo[columns.Length];
             for (int i = 0; i < columns.Length; i++)
             {
                 Props[i] = typeof(T).GetProperty(columns[i]);
             }
             IDProp = typeof(T).GetProperty("ID");
+            GuardIndex = guardColumn == null ? -1 : Array.IndexOf(columns, guardColumn);
         }
 
         private object[] Values(T item)
@@ -470,20 +426,26 @@ namespace DataProcess
             foreach (KeyValuePair<T, object[]> row in list)
             {
                 object[] now = Values(row.Key);
-                List<string> sets = new List<string>();
-                List<object> args = new List<object>();
+                List<string> changed = new List<string>();
                 for (int i = 0; i < Props.Length; i++)
                 {
                     if (!Equals(now[i], row.Value[i]))
                     {
-                        sets.Add(Props[i].Name + "=@p" + args.Count);
-                        args.Add(now[i]);
+                        changed.Add(Props[i].Name);
                     }
                 }
-                if (sets.Count > 0)
+                if (changed.Count > 0)
                 {
+                    List<object> args = new List<object>();
+                    string sql = "UPDATE " + Table + " SET " + BaseProcess.SetClause(row.Key, changed, args) + " WHERE ID=@p" + args.Count;
                     args.Add(IDProp.GetValue(row.Key, null));
-                    saved += BaseProcess.ExecuteNonQuery("UPDATE " + Table + " SET " + string.Join(",", sets.ToArray()) + " WHERE ID=@p" + (args.Count - 1), args.ToArray());
+                    if (GuardIndex >= 0)
+                    {
+                        sql += " AND " + Props[GuardIndex].Name + " IN (@p" + args.Count + ",@p" + (args.Count + 1) + ")";
+                        args.Add(row.Value[GuardIndex]);
+                        args.Add(now[GuardIndex]);
+                    }
+                    saved += BaseProcess.ExecuteNonQuery(sql, args.ToArray());
                 }
             }
             return saved;

@@ -100,23 +100,14 @@ namespace DataProcess
         /// </summary>
         public CoinsPriceInfo[] Search(string apiCode, string key, string equalCoinName, int indicatorsEnabled)
         {
-            string sql = "SELECT * FROM CoinsPrice WHERE 1=1";
             List<object> args = new List<object>();
-            if (apiCode != null && apiCode != "")
-            {
-                sql += " AND ApiCode=@p" + args.Count;
-                args.Add(apiCode);
-            }
+            string sql = "SELECT * FROM CoinsPrice WHERE 1=1" + BaseProcess.Filter("ApiCode=", apiCode, args);
             if (key != null && key != "")
             {
                 sql += " AND CoinName LIKE '%' || @p" + args.Count + " || '%'";
                 args.Add(key);
             }
-            if (equalCoinName != null && equalCoinName != "")
-            {
-                sql += " AND EqualCoinName=@p" + args.Count;
-                args.Add(equalCoinName);
-            }
+            sql += BaseProcess.Filter("EqualCoinName=", equalCoinName, args);
             if (indicatorsEnabled != -1)
             {
                 sql += " AND IndicatorsEnabled=@p" + args.Count;

@@ -31,7 +31,7 @@ namespace DataProcess
             List<object> args = new List<object>();
             args.Add(startTime);
             args.Add(endTime);
-            string sql = SelectSql + " WHERE r.CreateTime BETWEEN @p0 AND @p1" + (iCancel == 1 ? " AND r.Status<>3" : "") + CoinsRule.Filter("r.ApiCode=", apiCode, args);
+            string sql = SelectSql + " WHERE r.CreateTime BETWEEN @p0 AND @p1" + (iCancel == 1 ? " AND r.Status<>3" : "") + BaseProcess.Filter("r.ApiCode=", apiCode, args);
             if (accountID > 0)
             {
                 sql += " AND r.AccountID=@p" + args.Count;

@@ -22,7 +22,7 @@ namespace DataProcess
         public bool Add(CoinsRobotConfigInfo config)
         {
             List<object> args = new List<object>();
-            string sets = CoinsRule.SetClause(config, new string[] { "AccountIDS", "UpDirectionType", "CoinSelectType", "CoinPercent", "BanCoins", "RuleType", "RuleConfig" }, args);
+            string sets = BaseProcess.SetClause(config, new string[] { "AccountIDS", "UpDirectionType", "CoinSelectType", "CoinPercent", "BanCoins", "RuleType", "RuleConfig" }, args);
             if (BaseProcess.ExecuteNonQuery("UPDATE CoinsRobotConfig SET " + sets, args.ToArray()) > 0)
             {
                 return true;

@@ -28,7 +28,7 @@ namespace DataProcess
             "AmendPercentBack", "CloseGridPosition", "EnableEQPriceCheck", "MinTradeAmt" };
 
         /// <summary>
-        /// 运行状态字段: 工作线程推进规则时改变、由 SaveCachedData 写回的字段(Status 须在第一位)
+        /// 运行状态字段: 工作线程推进规则时改变、由 SaveCachedData 写回的字段
         /// </summary>
         private static readonly string[] StateFields = new string[] {
             "Status", "BuyTime", "BuyPrice", "CoinsAmt", "InvestAmt", "ProfitsAmt", "HasReinforceTimes", "LastMessage",
@@ -40,14 +40,10 @@ namespace DataProcess
         /// </summary>
         private const string ClearHoldingSql = "CoinsAmt=0,InvestAmt=0,BuyPrice=0,HasReinforceTimes=0,CurrentRecordGID='',TurnPrice=0,LastChange=0,CheckPointPrice=0,EQCheckPointPrice=0";
 
-        private class CachedRule
-        {
-            public CoinsRuleInfo Rule;
-            public object[] Loaded;
-        }
-
-        [ThreadStatic]
-        private static Dictionary<long, CachedRule> _Cached;
+        /// <summary>
+        /// 工作线程手中的规则(GetEnableListByIDS 取出的); 期间被用户改了状态(暂停、重置)的规则不写回
+        /// </summary>
+        private static readonly WorkerRowCache<CoinsRuleInfo> WorkerRows = new WorkerRowCache<CoinsRuleInfo>("CoinsRule", StateFields, "Status");
 
         #region 查询
 
@@ -59,7 +55,7 @@ namespace DataProcess
         {
             List<object> args = new List<object>();
             string sql = SelectSql + (isNormal ? " WHERE r.RuleType<>0" : " WHERE r.RuleType=0");
-            sql += Filter("r.EqualCoinName=", equalCoinName, args) + Filter("r.RuleTag=", ruleTag, args) + Filter("r.ApiCode=", apiCode, args);
+            sql += BaseProcess.Filter("r.EqualCoinName=", equalCoinName, args) + BaseProcess.Filter("r.RuleTag=", ruleTag, args) + BaseProcess.Filter("r.ApiCode=", apiCode, args);
             if (accountID > 0)
             {
                 sql += " AND r.AccountID=@p" + args.Count;
@@ -84,19 +80,6 @@ namespace DataProcess
         public CoinsRuleInfo[] GetList(string apiCode, long accountID, bool isNormal, string searchKey)
         {
             return GetList("", "", apiCode, accountID, isNormal, searchKey);
-        }
-
-        /// <summary>
-        /// " AND column=@pN" when value is not empty
-        /// </summary>
-        internal static string Filter(string column, string value, List<object> args)
-        {
-            if (string.IsNullOrEmpty(value))
-            {
-                return "";
-            }
-            args.Add(value);
-            return " AND " + column + "@p" + (args.Count - 1);
         }
 
         /// <summary>
@@ -147,52 +130,14 @@ namespace DataProcess
         public CoinsRuleInfo[] GetEnableListByIDS(string ids)
         {
             List<object> args = new List<object>();
-            string marks = InList(ids, args, true);
+            string marks = BaseProcess.InList(ids, args, true);
             if (args.Count == 0)
             {
                 return new CoinsRuleInfo[0];
             }
             CoinsRuleInfo[] list = BaseProcess.Query<CoinsRuleInfo>(SelectSql + " WHERE r.Status BETWEEN 1 AND 4 AND r.ID IN (" + marks + ") ORDER BY r.ID", args.ToArray());
-            if (_Cached == null)
-            {
-                _Cached = new Dictionary<long, CachedRule>();
-            }
-            foreach (CoinsRuleInfo rule in list)
-            {
-                CachedRule c = new CachedRule();
-                c.Rule = rule;
-                c.Loaded = StateValues(rule);
-                _Cached[rule.ID] = c;
-            }
+            WorkerRows.Keep(list);
             return list;
-        }
-
-        /// <summary>
-        /// Placeholders for a comma list; quotes around items are dropped, numeric lists skip items that are not IDs
-        /// </summary>
-        private static string InList(string list, List<object> args, bool numeric)
-        {
-            List<string> marks = new List<string>();
-            foreach (string item in (list ?? "").Split(','))
-            {
-                string v = item.Trim().Trim('\'').Trim();
-                if (numeric ? Utils.GetLong(v) > 0 : v != "")
-                {
-                    marks.Add("@p" + args.Count);
-                    args.Add(numeric ? (object)Utils.GetLong(v) : v);
-                }
-            }
-            return string.Join(",", marks.ToArray());
-        }
-
-        private static object[] StateValues(CoinsRuleInfo rule)
-        {
-            object[] values = new object[StateFields.Length];
-            for (int i = 0; i < StateFields.Length; i++)
-            {
-                values[i] = typeof(CoinsRuleInfo).GetProperty(StateFields[i]).GetValue(rule, null);
-            }
-            return values;
         }
 
         /// <summary>
@@ -267,10 +212,7 @@ namespace DataProcess
             {
                 fields.Add("BuyPrice");
             }
-            List<object> args = new List<object>();
-            string sql = "UPDATE CoinsRule SET " + SetClause(rule, fields, args) + " WHERE ID=@p" + args.Count;
-            args.Add(rule.ID);
-            return BaseProcess.ExecuteNonQuery(sql, args.ToArray()) > 0;
+            return BaseProcess.UpdateEntity("CoinsRule", rule, fields) > 0;
         }
 
         /// <summary>
@@ -281,25 +223,11 @@ namespace DataProcess
             List<string> fields = new List<string>(new string[] { "BuyAmt", "CloseGridProfit" });
             fields.AddRange(TemplateFields);
             List<object> args = new List<object>();
-            string sql = "UPDATE CoinsRule SET " + SetClause(rule, fields, args) + " WHERE RuleType=0 AND ApiCode=@p" + args.Count + " AND AccountID=@p" + (args.Count + 1) + " AND EqualCoinName=@p" + (args.Count + 2);
+            string sql = "UPDATE CoinsRule SET " + BaseProcess.SetClause(rule, fields, args) + " WHERE RuleType=0 AND ApiCode=@p" + args.Count + " AND AccountID=@p" + (args.Count + 1) + " AND EqualCoinName=@p" + (args.Count + 2);
             args.Add(rule.ApiCode);
             args.Add(rule.AccountID);
             args.Add(rule.EqualCoinName);
             return BaseProcess.ExecuteNonQuery(sql, args.ToArray());
-        }
-
-        /// <summary>
-        /// "a=@p0,b=@p1..." for the entity's fields, their values appended to args
-        /// </summary>
-        internal static string SetClause(object entity, IList<string> fields, List<object> args)
-        {
-            string[] sets = new string[fields.Count];
-            for (int i = 0; i < fields.Count; i++)
-            {
-                sets[i] = fields[i] + "=@p" + args.Count;
-                args.Add(entity.GetType().GetProperty(fields[i]).GetValue(entity, null));
-            }
-            return string.Join(",", sets);
         }
 
         /// <summary>
@@ -309,7 +237,7 @@ namespace DataProcess
         {
             List<object> args = new List<object>(new object[] { buyTimeLimit, buyPercentLimit, buyPercentBack, sellPercentLimit, sellPercentBack, reinforcePercent, reinforcePercentBack, accountID, equalCoinName });
             string sql = "UPDATE CoinsRule SET BuyTimeLimit=@p0,BuyPercentLimit=@p1,BuyPercentBack=@p2,SellPercentLimit=@p3,SellPercentBack=@p4,ReinforcePercent=@p5,ReinforcePercentBack=@p6"
-                + " WHERE RuleType=0 AND AccountID=@p7 AND EqualCoinName=@p8" + Filter("RuleTag=", ruleTag, args);
+                + " WHERE RuleType=0 AND AccountID=@p7 AND EqualCoinName=@p8" + BaseProcess.Filter("RuleTag=", ruleTag, args);
             return BaseProcess.ExecuteNonQuery(sql, args.ToArray()) > 0;
         }
 
@@ -327,7 +255,7 @@ namespace DataProcess
         public int UpdateBuyAmt(string apiCode, long accountID, string equalCoinName, string ruleTag, decimal buyAmt)
         {
             List<object> args = new List<object>(new object[] { buyAmt, apiCode, accountID, equalCoinName });
-            string sql = "UPDATE CoinsRule SET BuyAmt=@p0 WHERE RuleType=0 AND ApiCode=@p1 AND AccountID=@p2 AND EqualCoinName=@p3" + Filter("RuleTag=", ruleTag, args);
+            string sql = "UPDATE CoinsRule SET BuyAmt=@p0 WHERE RuleType=0 AND ApiCode=@p1 AND AccountID=@p2 AND EqualCoinName=@p3" + BaseProcess.Filter("RuleTag=", ruleTag, args);
             return BaseProcess.ExecuteNonQuery(sql, args.ToArray());
         }
 
@@ -398,7 +326,7 @@ namespace DataProcess
         public bool DisablePloyFollowByPloyIDS(string ployIDs)
         {
             List<object> args = new List<object>();
-            string marks = InList(ployIDs, args, false);
+            string marks = BaseProcess.InList(ployIDs, args, false);
             if (args.Count == 0)
             {
                 return false;
@@ -507,32 +435,7 @@ namespace DataProcess
         /// </summary>
         public static void SaveCachedData()
         {
-            if (_Cached == null)
-            {
-                return;
-            }
-            foreach (CachedRule c in _Cached.Values)
-            {
-                object[] now = StateValues(c.Rule);
-                List<string> fields = new List<string>();
-                for (int i = 0; i < now.Length; i++)
-                {
-                    if (!object.Equals(now[i], c.Loaded[i]))
-                    {
-                        fields.Add(StateFields[i]);
-                    }
-                }
-                if (fields.Count > 0)
-                {
-                    List<object> args = new List<object>();
-                    string sql = "UPDATE CoinsRule SET " + SetClause(c.Rule, fields, args) + " WHERE ID=@p" + args.Count + " AND Status IN (@p" + (args.Count + 1) + ",@p" + (args.Count + 2) + ")";
-                    args.Add(c.Rule.ID);
-                    args.Add(c.Loaded[0]);
-                    args.Add(now[0]);
-                    BaseProcess.ExecuteNonQuery(sql, args.ToArray());
-                }
-            }
-            _Cached.Clear();
+            WorkerRows.Save();
         }
 
         #endregion

@@ -23,7 +23,7 @@ namespace DataProcess
         public CoinsRuleTemplateInfo[] GetList(string equalCoinName)
         {
             List<object> args = new List<object>();
-            return BaseProcess.Query<CoinsRuleTemplateInfo>("SELECT * FROM CoinsRuleTemplate WHERE 1=1" + CoinsRule.Filter("EqualCoinName=", equalCoinName, args) + " ORDER BY ID", args.ToArray());
+            return BaseProcess.Query<CoinsRuleTemplateInfo>("SELECT * FROM CoinsRuleTemplate WHERE 1=1" + BaseProcess.Filter("EqualCoinName=", equalCoinName, args) + " ORDER BY ID", args.ToArray());
         }
 
         /// <summary>
@@ -50,10 +50,7 @@ namespace DataProcess
         {
             List<string> fields = new List<string>(new string[] { "CoinsTemplateName", "EqualCoinName", "BuyAmt", "Status", "CloseGridProfit" });
             fields.AddRange(CoinsRule.TemplateFields);
-            List<object> args = new List<object>();
-            string sql = "UPDATE CoinsRuleTemplate SET " + CoinsRule.SetClause(template, fields, args) + " WHERE ID=@p" + args.Count;
-            args.Add(template.ID);
-            return BaseProcess.ExecuteNonQuery(sql, args.ToArray()) > 0;
+            return BaseProcess.UpdateEntity("CoinsRuleTemplate", template, fields) > 0;
         }
 
         /// <summary>

@@ -42,17 +42,7 @@ namespace DataProcess
         public CoinsTrendInfo[] GetList(string equalCoinName, string apiCode, long accountID, string searchKey)
         {
             List<object> args = new List<object>();
-            string where = "1=1";
-            if (!string.IsNullOrEmpty(equalCoinName))
-            {
-                where += " AND t.EqualCoinName=@p" + args.Count;
-                args.Add(equalCoinName);
-            }
-            if (!string.IsNullOrEmpty(apiCode))
-            {
-                where += " AND t.ApiCode=@p" + args.Count;
-                args.Add(apiCode);
-            }
+            string where = "1=1" + BaseProcess.Filter("t.EqualCoinName=", equalCoinName, args) + BaseProcess.Filter("t.ApiCode=", apiCode, args);
             if (accountID > 0)
             {
                 where += " AND t.AccountID=@p" + args.Count;
@@ -148,7 +138,7 @@ namespace DataProcess
         /// </summary>
         public bool Update(CoinsTrendInfo info)
         {
-            return DataRows.Update(Table, info, SettingColumns) > 0;
+            return BaseProcess.UpdateEntity(Table, info, SettingColumns) > 0;
         }
 
         /// <summary>
@@ -156,23 +146,14 @@ namespace DataProcess
         /// </summary>
         public int UpdateBat(CoinsTrendInfo info)
         {
-            List<string> sets = new List<string>();
             List<object> args = new List<object>();
             // SettingColumns的前四项是交易所、账户、交易对, 批量修改不改它们
-            for (int i = 4; i < SettingColumns.Length; i++)
-            {
-                sets.Add(SettingColumns[i] + "=@p" + args.Count);
-                args.Add(typeof(CoinsTrendInfo).GetProperty(SettingColumns[i]).GetValue(info, null));
-            }
-            string where = " WHERE ApiCode=@p" + args.Count + " AND AccountID=@p" + (args.Count + 1);
+            string sql = "UPDATE CoinsTrend SET " + BaseProcess.SetClause(info, new ArraySegment<string>(SettingColumns, 4, SettingColumns.Length - 4), args)
+                + " WHERE ApiCode=@p" + args.Count + " AND AccountID=@p" + (args.Count + 1);
             args.Add(info.ApiCode);
             args.Add(info.AccountID);
-            if (!string.IsNullOrEmpty(info.EqualCoinName))
-            {
-                where += " AND EqualCoinName=@p" + args.Count;
-                args.Add(info.EqualCoinName);
-            }
-            return BaseProcess.ExecuteNonQuery("UPDATE CoinsTrend SET " + string.Join(",", sets.ToArray()) + where, args.ToArray());
+            sql += BaseProcess.Filter("EqualCoinName=", info.EqualCoinName, args);
+            return BaseProcess.ExecuteNonQuery(sql, args.ToArray());
         }
 
         public bool Delete(long ID)

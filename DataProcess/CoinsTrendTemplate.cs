@@ -42,7 +42,7 @@ namespace DataProcess
 
         public bool Update(CoinsTrendTemplateInfo info)
         {
-            return DataRows.Update(Table, info, UpdateColumns) > 0;
+            return BaseProcess.UpdateEntity(Table, info, UpdateColumns) > 0;
         }
 
         public bool Delete(long ID)

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Entity;
 using FuncUtility;
+using Newtonsoft.Json.Linq;
 
 namespace DataProcess
 {
@@ -24,6 +27,19 @@ namespace DataProcess
                 case "bi_quarter": case "next_quarter": return "NQ";
                 default: return "PC";
             }
+        }
+
+        /// <summary>
+        /// 交易所合约列表all中币种与期限对应的合约(match); all为null(请求失败)时返回null, 没有该合约时返回null并写errMsg
+        /// </summary>
+        public static JToken Find(IEnumerable<JToken> all, Func<JToken, bool> match, string coinName, string timeType, ref string errMsg)
+        {
+            JToken s = all == null ? null : all.FirstOrDefault(match);
+            if (all != null && s == null)
+            {
+                errMsg = "没有合约" + coinName + " " + timeType;
+            }
+            return s;
         }
 
         public static bool IsOpen(int opentype)

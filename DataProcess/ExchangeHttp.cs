@@ -295,5 +295,19 @@ namespace DataProcess
             IEnumerable<decimal[]> sorted = isBids ? levels.OrderByDescending(l => l[0]) : levels.OrderBy(l => l[0]);
             return "[" + string.Join(",", sorted.Take(20).Select(l => "[" + Num(l[0]) + "," + Num(l[1]) + "]")) + "]";
         }
+
+        /// <summary>
+        /// 深度回复book(含bids与asks)写成bids与asks(见Levels); book为null或没有bids时返回false
+        /// </summary>
+        public static bool Book(JToken book, ref string bids, ref string asks)
+        {
+            if (book == null || book["bids"] == null)
+            {
+                return false;
+            }
+            bids = Levels(book["bids"], true);
+            asks = Levels(book["asks"], false);
+            return true;
+        }
     }
 }

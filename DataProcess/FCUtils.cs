@@ -149,13 +149,7 @@ namespace DataProcess
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
             JToken ret = Call("GET", "/v2/market/depth/L20/" + (coinName + equalCoinName).ToLower(), null, null, null, ref errMsg);
-            if (ret == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["data"]["bids"], true);
-            asks = ExchangeHttp.Levels(ret["data"]["asks"], false);
-            return true;
+            return ExchangeHttp.Book(ret == null ? null : ret["data"], ref bids, ref asks);
         }
     }
 }

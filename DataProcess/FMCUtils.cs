@@ -156,14 +156,7 @@ namespace DataProcess
         public static bool GetDepth(string coinName, string timeType, ref string bids, ref string asks, ref string errMsg)
         {
             string symbol = Symbol(coinName, timeType, ref errMsg);
-            JToken ret = symbol == null ? null : Call("GET", "/v2/market/depth/L20/" + symbol.ToLower(), null, null, null, ref errMsg);
-            if (ret == null || ret["bids"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(symbol == null ? null : Call("GET", "/v2/market/depth/L20/" + symbol.ToLower(), null, null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

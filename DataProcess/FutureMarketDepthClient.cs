@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 
 namespace DataProcess
 {
@@ -9,41 +8,28 @@ namespace DataProcess
     /// </summary>
     public class FutureMarketDepthClient
     {
-        /// <summary>
-        /// 0: 未启动或已停止(置为0即停止; 轮询出错时也回到0, 由FrmMain重新启动); 1: 轮询中
-        /// </summary>
-        public static int StatusCode = 0;
-
-        private static int generation = 0;
-
-        private static readonly Dictionary<string, DepthQuery> Adapters = new Dictionary<string, DepthQuery>
+        private static readonly DepthPoller Poller = new DepthPoller(() => BaseProcess.FutureMarketData, new Dictionary<string, DepthQuery>
         {
             { "okc", OKCUtils.GetDepth }, { "oku", OKUUtils.GetDepth }, { "oks", OKSUtils.GetDepth }, { "okp", OKPUtils.GetDepth },
             { "bgu", BGUUtils.GetDepth }, { "bgs", BGSUtils.GetDepth }, { "hbc", HBCUtils.GetDepth }, { "hbs", HBSUtils.GetDepth },
             { "bmc", BMCUtils.GetDepth }, { "fmc", FMCUtils.GetDepth }, { "bac", BACUtils.GetDepth }
-        };
+        }, 500);
+
+        /// <summary>
+        /// 0: 未启动或已停止(置为0即停止; 轮询出错时也回到0, 由FrmMain重新启动); 1: 轮询中
+        /// </summary>
+        public static int StatusCode
+        {
+            get { return Poller.StatusCode; }
+            set { Poller.StatusCode = value; }
+        }
 
         /// <summary>
         /// 开始轮询(每半秒一轮); 已启动时不重复
         /// </summary>
         public static void Start()
         {
-            lock (Adapters)
-            {
-                if (StatusCode == 0)
-                {
-                    StatusCode = 1;
-                    int gen = ++generation;
-                    new Thread(() =>
-                    {
-                        SpotMarketDepthClient.Poll(BaseProcess.FutureMarketData, Adapters, 500, () => StatusCode == 1 && gen == generation);
-                        if (gen == generation)
-                        {
-                            StatusCode = 0;
-                        }
-                    }) { IsBackground = true }.Start();
-                }
-            }
+            Poller.Start();
         }
     }
 }

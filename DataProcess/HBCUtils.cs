@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Entity;
 using FuncUtility;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DataProcess
@@ -61,25 +59,7 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string api, string method, string path, SortedDictionary<string, string> ps, JObject body, string apiKey, string apiSecret, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl(api, "https://api.hbdm.com") + path;
-            if (apiKey != null)
-            {
-                ps["AccessKeyId"] = apiKey;
-                ps["SignatureMethod"] = "HmacSHA256";
-                ps["SignatureVersion"] = "2";
-                ps["Timestamp"] = BaseProcess.DateTimeUtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture);
-                Uri u = new Uri(url);
-                ps["Signature"] = Convert.ToBase64String(ExchangeHttp.Hmac("SHA256", apiSecret, method + "\n" + u.Authority.ToLower() + "\n" + u.AbsolutePath + "\n" + ExchangeHttp.Join(ps, true)));
-            }
-            string query = ExchangeHttp.Join(ps, true);
-            string text = ExchangeHttp.Send(method, url + (query == "" ? "" : "?" + query), body == null ? null : body.ToString(Formatting.None), "application/json", null, ref errMsg);
-            JToken ret = ExchangeHttp.Parse(text, ref errMsg);
-            if (ret != null && (string)ret["status"] != "ok")
-            {
-                errMsg = ret["err_code"] + ":" + ret["err_msg"];
-                return null;
-            }
-            return ret;
+            return HBUtils.Call(api, "https://api.hbdm.com", method, path, ps, body, apiKey, apiSecret, ref errMsg);
         }
 
         private static JToken Post(string api, string name, JObject body, CoinsAccountInfo account, ref string errMsg)
@@ -93,12 +73,8 @@ namespace DataProcess
         private static JToken Contract(string api, string coinName, string timeType, ref string errMsg)
         {
             JToken all = Call(api, "GET", Path(api, "contract_info"), ExchangeHttp.Params(), null, null, null, ref errMsg);
-            JToken s = all == null ? null : all["data"].FirstOrDefault(x => (string)x["symbol"] == coinName.ToUpper() && ContractHttp.Term((string)x["contract_type"]) == timeType);
-            if (all != null && s == null)
-            {
-                errMsg = "没有合约" + coinName + " " + timeType;
-            }
-            return s;
+            return ContractHttp.Find(all == null ? null : all["data"], x => (string)x["symbol"] == coinName.ToUpper() && ContractHttp.Term((string)x["contract_type"]) == timeType,
+                coinName, timeType, ref errMsg);
         }
 
         /// <summary>
@@ -221,13 +197,7 @@ namespace DataProcess
             SortedDictionary<string, string> ps = api == "hbs" ? ExchangeHttp.Params("contract_code", coinName.ToUpper() + "-USD", "type", "step0")
                 : ExchangeHttp.Params("symbol", coinName.ToUpper() + "_" + timeType, "type", "step0");
             JToken ret = Call(api, "GET", api == "hbs" ? "/swap-ex/market/depth" : "/market/depth", ps, null, null, null, ref errMsg);
-            if (ret == null || ret["tick"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["tick"]["bids"], true);
-            asks = ExchangeHttp.Levels(ret["tick"]["asks"], false);
-            return true;
+            return ExchangeHttp.Book(ret == null ? null : ret["tick"], ref bids, ref asks);
         }
     }
 }

@@ -27,7 +27,15 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string api, string method, string path, SortedDictionary<string, string> ps, JObject body, string apiKey, string apiSecret, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl(api, api == "hb" ? "https://api.huobi.pro" : "https://api.hadax.com") + path;
+            return Call(api, api == "hb" ? "https://api.huobi.pro" : "https://api.hadax.com", method, path, ps, body, apiKey, apiSecret, ref errMsg);
+        }
+
+        /// <summary>
+        /// 火币签名的请求(现货hb、hb2, 合约hbc、hbs共用): api为平台编码, defaultUrl为其真实地址; 错误为err-code:err-msg(合约为err_code:err_msg)
+        /// </summary>
+        internal static JToken Call(string api, string defaultUrl, string method, string path, SortedDictionary<string, string> ps, JObject body, string apiKey, string apiSecret, ref string errMsg)
+        {
+            string url = ExchangeHttp.BaseUrl(api, defaultUrl) + path;
             if (apiKey != null)
             {
                 ps["AccessKeyId"] = apiKey;
@@ -43,7 +51,7 @@ namespace DataProcess
             JToken ret = ExchangeHttp.Parse(text, ref errMsg);
             if (ret != null && (string)ret["status"] != "ok")
             {
-                errMsg = ret["err-code"] + ":" + ret["err-msg"];
+                errMsg = (ret["err-code"] ?? ret["err_code"]) + ":" + (ret["err-msg"] ?? ret["err_msg"]);
                 return null;
             }
             return ret;
@@ -210,13 +218,7 @@ namespace DataProcess
         internal static bool Depth(string api, string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
             JToken ret = Call(api, "GET", "/market/depth", ExchangeHttp.Params("symbol", (coinName + equalCoinName).ToLower(), "type", "step0"), null, null, null, ref errMsg);
-            if (ret == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["tick"]["bids"], true);
-            asks = ExchangeHttp.Levels(ret["tick"]["asks"], false);
-            return true;
+            return ExchangeHttp.Book(ret == null ? null : ret["tick"], ref bids, ref asks);
         }
     }
 }

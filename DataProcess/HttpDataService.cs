@@ -16,20 +16,20 @@ namespace DataProcess
         /// </summary>
         public static ProfitReportInfo[] GetProfitReport()
         {
-            List<object[]> items = new List<object[]>();
+            List<ProfitReportInfo> items = new List<ProfitReportInfo>();
             foreach (bool isNormal in new bool[] { false, true })
             {
-                items.AddRange(new CoinsRule().GetList("", "", "", 0, isNormal, "").Select(r => new object[] { r.EqualCoinName, r.ProfitsAmt, r.InvestAmt, r.PreProfitsAmt }));
+                items.AddRange(new CoinsRule().GetList("", "", "", 0, isNormal, "").Select(r => Profit(r.EqualCoinName, r.ProfitsAmt, r.InvestAmt, r.PreProfitsAmt)));
             }
-            items.AddRange(new CoinsTrend().GetList("", "", 0, "").Select(t => new object[] { t.EqualCoinName, t.ProfitsAmt, t.InvestAmt, t.PreProfitsAmt }));
-            items.AddRange(new CoinsContract().GetList("", "", 0, "", -1).Select(c => new object[] { c.CoinsName, c.ProfitsAmt, c.InvestAmt, c.PreProfitsAmt }));
-            return items.GroupBy(x => ((string)x[0] ?? "").ToUpper()).OrderBy(g => g.Key).Select(g => new ProfitReportInfo
-            {
-                CoinName = g.Key,
-                Profit = g.Sum(x => (decimal)x[1]),
-                Postion = g.Sum(x => (decimal)x[2]),
-                PreProfit = g.Sum(x => (decimal)x[3])
-            }).ToArray();
+            items.AddRange(new CoinsTrend().GetList("", "", 0, "").Select(t => Profit(t.EqualCoinName, t.ProfitsAmt, t.InvestAmt, t.PreProfitsAmt)));
+            items.AddRange(new CoinsContract().GetList("", "", 0, "", -1).Select(c => Profit(c.CoinsName, c.ProfitsAmt, c.InvestAmt, c.PreProfitsAmt)));
+            return items.GroupBy(x => x.CoinName).OrderBy(g => g.Key)
+                .Select(g => Profit(g.Key, g.Sum(x => x.Profit), g.Sum(x => x.Postion), g.Sum(x => x.PreProfit))).ToArray();
+        }
+
+        private static ProfitReportInfo Profit(string coin, decimal profit, decimal position, decimal preProfit)
+        {
+            return new ProfitReportInfo { CoinName = (coin ?? "").ToUpper(), Profit = profit, Postion = position, PreProfit = preProfit };
         }
 
         /// <summary>
@@ -55,15 +55,9 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 模板中复制到规则的设置(与FrmBoard手动切换模板相同)
+        /// 模板中复制到规则的设置(与FrmBoard手动切换模板相同): 规则的模板参数, 再加买入额与网格利润方式
         /// </summary>
-        private static readonly string[] TemplateFields =
-        {
-            "BuyTimeLimit", "BuyPercentLimit", "SellPercentLimit", "BuyAmt", "ReinforceTimes", "ExceptPercent", "DropPercent", "PullTime", "PullUpRate",
-            "PullStopLen", "PullAddBuyRate", "ReinforceRate", "BuyPercentBack", "SellPercentBack", "ReinforcePercent", "ReinforcePercentBack", "DepthType",
-            "CheckAmt", "LoopStop", "ReinforceSale", "ReinforceType", "CancelExpireLen", "CancelPartialType", "ReinforceFeeType", "ReinforceConfigJson",
-            "PullType", "AmendPercentBack", "CloseGridPosition", "EnableEQPriceCheck", "CloseGridProfit", "CancelExpireLenUnit", "MinTradeAmt"
-        };
+        private static readonly string[] TemplateFields = CoinsRule.TemplateFields.Concat(new string[] { "BuyAmt", "CloseGridProfit" }).ToArray();
 
         /// <summary>
         /// 把现货模板用于列出的规则(ruleIds以逗号分隔), 与FrmBoard的切换模板相同: 复制模板的设置, 规则不再跟随策略(PloyID为0);

@@ -159,14 +159,7 @@ namespace DataProcess
         /// </summary>
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
-            JToken data = Call("/v2/depth.do", ExchangeHttp.Params("symbol", Symbol(coinName, equalCoinName), "size", "20"), null, null, ref errMsg);
-            if (data == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(data["bids"], true);
-            asks = ExchangeHttp.Levels(data["asks"], false);
-            return true;
+            return ExchangeHttp.Book(Call("/v2/depth.do", ExchangeHttp.Params("symbol", Symbol(coinName, equalCoinName), "size", "20"), null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

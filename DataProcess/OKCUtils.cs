@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Entity;
 using FuncUtility;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DataProcess
@@ -68,26 +66,7 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string api, string method, string path, JObject body, string apiKey, string apiSecret, string passphrase, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl(api, "https://www.okex.com") + Root(api) + path;
-            string json = body == null ? null : body.ToString(Formatting.None);
-            Dictionary<string, string> headers = null;
-            if (apiKey != null)
-            {
-                string ts = BaseProcess.DateTimeUtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'", CultureInfo.InvariantCulture);
-                string sign = Convert.ToBase64String(ExchangeHttp.Hmac("SHA256", apiSecret, ts + method + new Uri(url).PathAndQuery + json));
-                headers = new Dictionary<string, string> { { "OK-ACCESS-KEY", apiKey }, { "OK-ACCESS-SIGN", sign }, { "OK-ACCESS-TIMESTAMP", ts }, { "OK-ACCESS-PASSPHRASE", passphrase ?? "" } };
-            }
-            JToken ret = ExchangeHttp.Parse(ExchangeHttp.Send(method, url, json, "application/json", headers, ref errMsg), ref errMsg);
-            if (ret is JObject)
-            {
-                string code = (string)(ret["error_code"] ?? ret["code"]) ?? "";
-                if ((code != "" && code != "0") || (string)ret["result"] == "false" || (string)ret["result"] == "False")
-                {
-                    errMsg = code + ":" + (ret["error_message"] ?? ret["message"]);
-                    return null;
-                }
-            }
-            return ret;
+            return OKUtils.Call(api, method, Root(api) + path, body, apiKey, apiSecret, passphrase, ref errMsg);
         }
 
         /// <summary>
@@ -96,14 +75,8 @@ namespace DataProcess
         /// </summary>
         private static JToken Instrument(string api, string coinName, string timeType, ref string errMsg)
         {
-            JToken all = Call(api, "GET", "/instruments", null, null, null, null, ref errMsg);
-            JToken s = all == null ? null : all.FirstOrDefault(x => (string)x["underlying_index"] == coinName.ToUpper() && (string)x["quote_currency"] == Quote(api)
-                && ContractHttp.Term((string)x["alias"]) == timeType);
-            if (all != null && s == null)
-            {
-                errMsg = "没有合约" + coinName + " " + timeType;
-            }
-            return s;
+            return ContractHttp.Find(Call(api, "GET", "/instruments", null, null, null, null, ref errMsg), x => (string)x["underlying_index"] == coinName.ToUpper()
+                && (string)x["quote_currency"] == Quote(api) && ContractHttp.Term((string)x["alias"]) == timeType, coinName, timeType, ref errMsg);
         }
 
         /// <summary>
@@ -229,14 +202,8 @@ namespace DataProcess
         internal static bool Depth(string api, string coinName, string timeType, ref string bids, ref string asks, ref string errMsg)
         {
             JToken s = Instrument(api, coinName, timeType, ref errMsg);
-            JToken ret = s == null ? null : Call(api, "GET", "/instruments/" + s["instrument_id"] + (Root(api) == "/api/swap/v3" ? "/depth" : "/book") + "?size=20", null, null, null, null, ref errMsg);
-            if (ret == null || ret["bids"] == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(s == null ? null : Call(api, "GET", "/instruments/" + s["instrument_id"] + (Root(api) == "/api/swap/v3" ? "/depth" : "/book") + "?size=20", null, null, null, null, ref errMsg),
+                ref bids, ref asks);
         }
     }
 }

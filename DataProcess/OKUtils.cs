@@ -21,7 +21,15 @@ namespace DataProcess
         /// </summary>
         private static JToken Call(string method, string path, JObject body, string apiKey, string apiSecret, string passphrase, ref string errMsg)
         {
-            string url = ExchangeHttp.BaseUrl("ok", "https://www.okex.com") + path;
+            return Call("ok", method, path, body, apiKey, apiSecret, passphrase, ref errMsg);
+        }
+
+        /// <summary>
+        /// OKEx签名的请求(现货ok, 合约okc、oku、oks、okp共用): api为平台编码, path为完整的请求路径(含参数)
+        /// </summary>
+        internal static JToken Call(string api, string method, string path, JObject body, string apiKey, string apiSecret, string passphrase, ref string errMsg)
+        {
+            string url = ExchangeHttp.BaseUrl(api, "https://www.okex.com") + path;
             string json = body == null ? null : body.ToString(Formatting.None);
             Dictionary<string, string> headers = null;
             if (apiKey != null)
@@ -34,7 +42,7 @@ namespace DataProcess
             if (ret is JObject)
             {
                 string code = (string)(ret["error_code"] ?? ret["code"]) ?? "";
-                if ((code != "" && code != "0") || (bool?)ret["result"] == false)
+                if ((code != "" && code != "0") || string.Equals((string)ret["result"], "false", StringComparison.OrdinalIgnoreCase))
                 {
                     errMsg = code + ":" + (ret["error_message"] ?? ret["message"]);
                     return null;
@@ -156,14 +164,7 @@ namespace DataProcess
         /// </summary>
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
-            JToken ret = Call("GET", "/api/spot/v3/instruments/" + Instrument(coinName, equalCoinName) + "/book?size=20", null, null, null, null, ref errMsg);
-            if (ret == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(Call("GET", "/api/spot/v3/instruments/" + Instrument(coinName, equalCoinName) + "/book?size=20", null, null, null, null, ref errMsg), ref bids, ref asks);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Entity;
 using FuncUtility;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DataProcess
@@ -170,17 +169,7 @@ namespace DataProcess
         {
             CoinsPrice prices = new CoinsPrice();
             CoinsPriceInfo spot = prices.GetItemByQuoteDataID(prices.GetItem(c.ApiCode, c.CoinsName, c.EqualCoinName).QuoteDataID ?? "");
-            string value;
-            if (spot.ID <= 0)
-            {
-                return -1;
-            }
-            lock (BaseProcess.IndicatorsData)
-            {
-                BaseProcess.IndicatorsData.TryGetValue(spot.ApiCode.ToLower() + "@" + c.IndicatorName.ToUpper() + "@" + spot.CoinName.ToUpper() + "@" + spot.EqualCoinName.ToUpper() + "@" + c.IndicatorKline, out value);
-            }
-            BaseIndicatorInfo info = string.IsNullOrEmpty(value) ? null : JsonConvert.DeserializeObject<BaseIndicatorInfo>(value);
-            return info == null || (info.ExpiredTime != DateTime.MinValue && info.ExpiredTime < BaseProcess.DateTimeNow) ? -1 : info.SuggestCode;
+            return spot.ID <= 0 ? -1 : IndicatorSuggest(spot.ApiCode, c.IndicatorName, spot.CoinName, spot.EqualCoinName, c.IndicatorKline);
         }
 
         /// <summary>
@@ -227,7 +216,7 @@ namespace DataProcess
                 ContractOrder(c, d, simulate, false, c.CoinsAmt, 0, BaseProcess.LocalizeString("止损平仓，亏损振幅{0}%", Utils.RoundDecimal(-move, 2)));
                 return;
             }
-            CoinsRecordInfo[] lots = ContractLots(c.CurrentRecordGID);
+            CoinsRecordInfo[] lots = OpenLots(c.CurrentRecordGID, 2);
             if (c.OpenGridPosition > 0 && c.HasReinforceTimes >= c.OpenGridPosition && lots.Length > 1)
             {
                 CoinsRecordInfo lot = lots[lots.Length - 1];
@@ -272,18 +261,6 @@ namespace DataProcess
             }
             decimal amt = step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.CoinsAmt) * step.ReinforceRate / 100;
             ContractOrder(c, d, simulate, true, Math.Min(Math.Floor(amt), room), 0, BaseProcess.LocalizeString("第{0}次补仓", c.HasReinforceTimes + 1));
-        }
-
-        /// <summary>
-        /// 统计明细GID下尚未平掉的开仓单(全部完成、未平仓), 按开仓先后
-        /// </summary>
-        private static CoinsRecordInfo[] ContractLots(string recordGID)
-        {
-            if (string.IsNullOrEmpty(recordGID))
-            {
-                return new CoinsRecordInfo[0];
-            }
-            return new CoinsRecord().GetItems(recordGID).Where(r => r.RecordType == 2 && r.Status == 2 && r.SaleStatus == 0).ToArray();
         }
 
         /// <summary>
@@ -475,7 +452,7 @@ namespace DataProcess
                 return;
             }
             int sign = c.OpenType == 0 ? 1 : -1;
-            CoinsRecordInfo[] lots = ContractLots(c.CurrentRecordGID);
+            CoinsRecordInfo[] lots = OpenLots(c.CurrentRecordGID, 2);
             CoinsRecordInfo lot = lots.FirstOrDefault(l => l.SaleRecordID == rec.ID && rec.ID > 0);
             decimal entry = lot != null && BaseProcess.FutureGridProfitSettelModel == 0 ? lot.TradePrice : c.PositionPrice;
             bool inverse;

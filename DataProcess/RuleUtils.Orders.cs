@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Entity;
 using FuncUtility;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DataProcess
@@ -102,13 +103,17 @@ namespace DataProcess
                 return null;
             }
             JArray arr = JArray.Parse(value);
-            if (arr.Count < 4)
-            {
-                return null;
-            }
+            return arr.Count < 4 ? null : Depth(arr[2], arr[3]);
+        }
+
+        /// <summary>
+        /// 买卖盘"[[价格,数量],...]"(行情字典的值与行情行里的都是)按价格排好; 两侧都没有时为null
+        /// </summary>
+        internal static MarketDepth Depth(JToken bids, JToken asks)
+        {
             MarketDepth d = new MarketDepth();
-            d.Bids = Levels(arr[2]).OrderByDescending(l => l[0]).ToArray();
-            d.Asks = Levels(arr[3]).OrderBy(l => l[0]).ToArray();
+            d.Bids = Levels(bids).OrderByDescending(l => l[0]).ToArray();
+            d.Asks = Levels(asks).OrderBy(l => l[0]).ToArray();
             return d.Bids.Length + d.Asks.Length == 0 ? null : d;
         }
 
@@ -139,6 +144,21 @@ namespace DataProcess
             }
             MarketDepth d = GetDepth(BaseProcess.SpotMarketData, apiCode, equalCoin, "USDT");
             return d == null ? 0 : d.Last;
+        }
+
+        /// <summary>
+        /// 技术指标的建议(BaseIndicatorInfo.SuggestCode), 指标值在BaseProcess.IndicatorsData, 键为"交易所代码@指标@币种@计价币@K线";
+        /// 没有或已过期时为-1
+        /// </summary>
+        internal static int IndicatorSuggest(string apiCode, string indicator, string coin, string equalCoin, int kline)
+        {
+            string value;
+            lock (BaseProcess.IndicatorsData)
+            {
+                BaseProcess.IndicatorsData.TryGetValue(apiCode.ToLower() + "@" + indicator.ToUpper() + "@" + coin.ToUpper() + "@" + equalCoin.ToUpper() + "@" + kline, out value);
+            }
+            BaseIndicatorInfo info = string.IsNullOrEmpty(value) ? null : JsonConvert.DeserializeObject<BaseIndicatorInfo>(value);
+            return info == null || (info.ExpiredTime != DateTime.MinValue && info.ExpiredTime < BaseProcess.DateTimeNow) ? -1 : info.SuggestCode;
         }
 
         /// <summary>
@@ -236,6 +256,18 @@ namespace DataProcess
                 return step.ReinforceFeeType == 0 ? buyAmt / price * (step.ReinforceRate / 100) : coinsAmt * (step.ReinforceRate / 100);
             }
             return buyAmt / price * defaultFactor;
+        }
+
+        /// <summary>
+        /// 补仓参考价(lots为未卖出的仓, 按买入先后): 补仓方式0、2为最后买入价, 3为首次买入价, 其他或没有仓时为持仓均价
+        /// </summary>
+        internal static decimal ReinforceRefPrice(CoinsRecordInfo[] lots, int reinforceType, decimal buyPrice)
+        {
+            if (lots.Length > 0 && (reinforceType == 0 || reinforceType == 2))
+            {
+                return lots[lots.Length - 1].TradePrice;
+            }
+            return lots.Length > 0 && reinforceType == 3 ? lots[0].TradePrice : buyPrice;
         }
 
         #endregion

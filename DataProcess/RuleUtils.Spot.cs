@@ -203,7 +203,7 @@ namespace DataProcess
                 RuleSell(rule, d, rule.CoinsAmt, 0, BaseProcess.LocalizeString("止损卖出，跌幅{0}%", Utils.RoundDecimal(-change, 2)));
                 return;
             }
-            CoinsRecordInfo[] lots = OpenLots(rule.CurrentRecordGID);
+            CoinsRecordInfo[] lots = OpenLots(rule.CurrentRecordGID, 0);
             bool sellAll = change >= rule.SellPercentLimit;
             if (rule.ReinforceSale == 1 && rule.HasReinforceTimes > 0 && lots.Length > 1 && !(rule.CloseGridPosition > 0 && rule.HasReinforceTimes >= rule.CloseGridPosition)
                 && !(rule.CloseGridProfit == 1 && sellAll))
@@ -244,17 +244,7 @@ namespace DataProcess
             }
             CoinReinforceInfo step = ReinforceStep(rule.ReinforceConfig, rule.HasReinforceTimes, rule.ReinforceFeeType, rule.ReinforceRate, rule.ReinforcePercent,
                 rule.ReinforcePercentBack, rule.BuyPercentLimit, rule.BuyPercentBack, rule.ReinforceType == 3);
-            // 补仓参考价: 0、2最后买入价, 3首次买入价, 其他持仓均价
-            decimal refPrice = rule.BuyPrice;
-            if (lots.Length > 0 && (rule.ReinforceType == 0 || rule.ReinforceType == 2))
-            {
-                refPrice = lots[lots.Length - 1].TradePrice;
-            }
-            else if (lots.Length > 0 && rule.ReinforceType == 3)
-            {
-                refPrice = lots[0].TradePrice;
-            }
-            decimal drop = -ChangePercent(refPrice, p);
+            decimal drop = -ChangePercent(ReinforceRefPrice(lots, rule.ReinforceType, rule.BuyPrice), p);
             if (rule.LastChange == 0 && drop <= step.ReinforcePercent)
             {
                 rule.LastMessage = BaseProcess.LocalizeString("持仓中，涨跌{0}%", Utils.RoundDecimal(change, 2));
@@ -272,15 +262,15 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 统计明细GID下尚未卖出的买入仓(全部完成、未卖出、不是反向单), 按买入先后
+        /// 统计明细GID下尚未卖出(平掉)的仓: 全部完成、未卖出、不是反向单的买入(recordType 0)或合约开仓(2), 按下单先后
         /// </summary>
-        private static CoinsRecordInfo[] OpenLots(string recordGID)
+        private static CoinsRecordInfo[] OpenLots(string recordGID, int recordType)
         {
             if (string.IsNullOrEmpty(recordGID))
             {
                 return new CoinsRecordInfo[0];
             }
-            return new CoinsRecord().GetItems(recordGID).Where(r => r.RecordType == 0 && r.Status == 2 && r.SaleStatus == 0 && r.ReverseID == 0).ToArray();
+            return new CoinsRecord().GetItems(recordGID).Where(r => r.RecordType == recordType && r.Status == 2 && r.SaleStatus == 0 && r.ReverseID == 0).ToArray();
         }
 
         /// <summary>
@@ -325,7 +315,7 @@ namespace DataProcess
         private static void RuleSold(CoinsRuleInfo rule, CoinsRecordInfo rec, decimal amt, decimal price)
         {
             decimal fee = TradeFeeRate(rule.ApiCode, rule.EqualCoinName);
-            CoinsRecordInfo[] lots = OpenLots(rule.CurrentRecordGID);
+            CoinsRecordInfo[] lots = OpenLots(rule.CurrentRecordGID, 0);
             CoinsRecordInfo lot = lots.FirstOrDefault(l => l.SaleRecordID == rec.ID);
             bool all = lot == null && amt >= rule.CoinsAmt;
             decimal cost = lot != null ? amt * lot.TradePrice : (rule.CoinsAmt > 0 ? rule.InvestAmt * Math.Min(amt / rule.CoinsAmt, 1) : 0);

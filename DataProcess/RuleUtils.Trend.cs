@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Entity;
 using FuncUtility;
-using Newtonsoft.Json;
 
 namespace DataProcess
 {
@@ -78,22 +77,7 @@ namespace DataProcess
             int votes = 0;
             foreach (string name in (indicators ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string key = rule.ApiCode.ToLower() + "@" + name.Trim().ToUpper() + "@" + rule.CoinsName.ToUpper() + "@" + rule.EqualCoinName.ToUpper() + "@" + rule.KlineType;
-                string value;
-                lock (BaseProcess.IndicatorsData)
-                {
-                    BaseProcess.IndicatorsData.TryGetValue(key, out value);
-                }
-                if (string.IsNullOrEmpty(value))
-                {
-                    continue;
-                }
-                BaseIndicatorInfo info = JsonConvert.DeserializeObject<BaseIndicatorInfo>(value);
-                if (info.ExpiredTime != DateTime.MinValue && info.ExpiredTime < BaseProcess.DateTimeNow)
-                {
-                    continue;
-                }
-                int code = info.SuggestCode;
+                int code = IndicatorSuggest(rule.ApiCode, name.Trim(), rule.CoinsName, rule.EqualCoinName, rule.KlineType);
                 if (buy ? (code == 0 || code == 4) : (code == 1 || code == 3 || code == 5))
                 {
                     votes++;
@@ -149,17 +133,7 @@ namespace DataProcess
             }
             CoinReinforceInfo step = ReinforceStep(rule.ReinforceConfig, rule.HasReinforceTimes, rule.ReinforceFeeType, rule.ReinforceRate, rule.ReinforcePercent,
                 rule.ReinforcePercentBack, 0, 0, rule.ReinforceType == 3);
-            CoinsRecordInfo[] lots = OpenLots(rule.CurrentRecordGID);
-            decimal refPrice = rule.BuyPrice;
-            if (lots.Length > 0 && (rule.ReinforceType == 0 || rule.ReinforceType == 2))
-            {
-                refPrice = lots[lots.Length - 1].TradePrice;
-            }
-            else if (lots.Length > 0 && rule.ReinforceType == 3)
-            {
-                refPrice = lots[0].TradePrice;
-            }
-            decimal drop = -ChangePercent(refPrice, p);
+            decimal drop = -ChangePercent(ReinforceRefPrice(OpenLots(rule.CurrentRecordGID, 0), rule.ReinforceType, rule.BuyPrice), p);
             if (rule.LastChange == 0 && (step.ReinforcePercent <= 0 || drop <= step.ReinforcePercent))
             {
                 rule.LastMessage = BaseProcess.LocalizeString("持仓中，涨跌{0}%，卖出信号{1}/{2}", Utils.RoundDecimal(change, 2), votes, rule.SellIndicatorAmt);
@@ -254,7 +228,7 @@ namespace DataProcess
                 rule.Status = (int)TrendStatus.PendingSell;
                 return;
             }
-            foreach (CoinsRecordInfo lot in OpenLots(rule.CurrentRecordGID))
+            foreach (CoinsRecordInfo lot in OpenLots(rule.CurrentRecordGID, 0))
             {
                 lot.SaleStatus = 1;
                 lot.SaleRecordID = rec.ID;

@@ -184,8 +184,8 @@ namespace DataProcess
         /// </summary>
         private static decimal RowMid(JArray row)
         {
-            JArray bids = row.Count > 5 ? row[4] as JArray : null, asks = row.Count > 5 ? row[5] as JArray : null;
-            return bids == null || asks == null || bids.Count == 0 || asks.Count == 0 ? 0 : (Utils.GetDecimal(bids[0][0]) + Utils.GetDecimal(asks[0][0])) / 2;
+            MarketDepth d = row.Count > 5 ? Depth(row[4], row[5]) : null;
+            return d == null || d.Bids.Length == 0 || d.Asks.Length == 0 ? 0 : d.Last;
         }
 
         /// <summary>
@@ -445,20 +445,12 @@ namespace DataProcess
 
         /// <summary>
         /// 下一次补仓的配置: 有补仓配置(ReinforceConfig)时为第HasReinforceTimes+1步, 超出时为最后一步; 否则为合约自身的补仓参数
+        /// (合约没有买入跌幅可代, 补仓跌幅为0时仍取它自己的)
         /// </summary>
         public static CoinReinforceInfo GetContractReinforceLastConfig(CoinsContractInfo contract)
         {
-            CoinReinforceInfo[] steps = contract.ReinforceConfig;
-            if (steps.Length > 0)
-            {
-                return steps[Math.Min(Math.Max(contract.HasReinforceTimes, 0), steps.Length - 1)];
-            }
-            CoinReinforceInfo item = new CoinReinforceInfo();
-            item.ReinforceFeeType = contract.ReinforceFeeType;
-            item.ReinforceRate = contract.ReinforceRate;
-            item.ReinforcePercent = contract.ReinforcePercent;
-            item.ReinforcePercentBack = contract.ReinforcePercentBack;
-            return item;
+            return ReinforceStep(contract.ReinforceConfig, Math.Max(contract.HasReinforceTimes, 0), contract.ReinforceFeeType, contract.ReinforceRate,
+                contract.ReinforcePercent, contract.ReinforcePercentBack, contract.ReinforcePercent, contract.ReinforcePercentBack, false);
         }
 
         /// <summary>

@@ -18,25 +18,58 @@ namespace DataProcess
     /// </summary>
     public class SpotMarketDepthClient
     {
-        /// <summary>
-        /// 0: 未启动或已停止(置为0即停止; 轮询出错时也回到0, 由FrmMain重新启动); 1: 轮询中
-        /// </summary>
-        public static int StatusCode = 0;
-
-        private static int generation = 0;
-
-        private static readonly Dictionary<string, DepthQuery> Adapters = new Dictionary<string, DepthQuery>
+        private static readonly DepthPoller Poller = new DepthPoller(() => BaseProcess.SpotMarketData, new Dictionary<string, DepthQuery>
         {
             { "ba", BAUtils.GetDepth }, { "hb", HBUtils.GetDepth }, { "hb2", HBUtils2.GetDepth }, { "lx", LXUtils.GetDepth },
             { "fc", FCUtils.GetDepth }, { "zb", ZBUtils.GetDepth }, { "ok", OKUtils.GetDepth }
-        };
+        }, 1000);
+
+        /// <summary>
+        /// 0: 未启动或已停止(置为0即停止; 轮询出错时也回到0, 由FrmMain重新启动); 1: 轮询中
+        /// </summary>
+        public static int StatusCode
+        {
+            get { return Poller.StatusCode; }
+            set { Poller.StatusCode = value; }
+        }
 
         /// <summary>
         /// 开始轮询(每秒一轮); 已启动时不重复
         /// </summary>
         public static void Start()
         {
-            lock (Adapters)
+            Poller.Start();
+        }
+    }
+
+    /// <summary>
+    /// 深度轮询线程: 按平台编码经适配器轮询行情字典的键, 由SpotMarketDepthClient与FutureMarketDepthClient各持一个
+    /// </summary>
+    internal class DepthPoller
+    {
+        /// <summary>
+        /// 0: 未启动或已停止(置为0即停止; 轮询出错时也回到0); 1: 轮询中
+        /// </summary>
+        public int StatusCode = 0;
+
+        private int generation = 0;
+        private readonly Func<Dictionary<string, string>> market;
+        private readonly Dictionary<string, DepthQuery> adapters;
+        private readonly int interval;
+
+        public DepthPoller(Func<Dictionary<string, string>> market, Dictionary<string, DepthQuery> adapters, int interval)
+        {
+            this.market = market;
+            this.adapters = adapters;
+            this.interval = interval;
+        }
+
+        /// <summary>
+        /// 开始轮询(每interval毫秒一轮); 已启动时不重复
+        /// </summary>
+        public void Start()
+        {
+            lock (adapters)
             {
                 if (StatusCode == 0)
                 {
@@ -44,7 +77,7 @@ namespace DataProcess
                     int gen = ++generation;
                     new Thread(() =>
                     {
-                        Poll(BaseProcess.SpotMarketData, Adapters, 1000, () => StatusCode == 1 && gen == generation);
+                        Poll(market(), gen);
                         if (gen == generation)
                         {
                             StatusCode = 0;
@@ -56,12 +89,12 @@ namespace DataProcess
 
         /// <summary>
         /// 轮询market的键(交易对@平台编码), 交易对经CoinsPrice分为币种与计价币(合约为周期); 只更新仍在字典中的键.
-        /// running()为false或出错时结束
+        /// 停止(StatusCode不为1)、重新启动(gen已旧)或出错时结束
         /// </summary>
-        internal static void Poll(Dictionary<string, string> market, Dictionary<string, DepthQuery> adapters, int interval, Func<bool> running)
+        private void Poll(Dictionary<string, string> market, int gen)
         {
             CoinsPrice prices = new CoinsPrice();
-            while (running())
+            while (StatusCode == 1 && gen == generation)
             {
                 try
                 {

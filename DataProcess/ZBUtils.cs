@@ -163,14 +163,7 @@ namespace DataProcess
         /// </summary>
         public static bool GetDepth(string coinName, string equalCoinName, ref string bids, ref string asks, ref string errMsg)
         {
-            JToken ret = Data("depth?market=" + Market(coinName, equalCoinName) + "&size=20", ref errMsg);
-            if (ret == null)
-            {
-                return false;
-            }
-            bids = ExchangeHttp.Levels(ret["bids"], true);
-            asks = ExchangeHttp.Levels(ret["asks"], false);
-            return true;
+            return ExchangeHttp.Book(Data("depth?market=" + Market(coinName, equalCoinName) + "&size=20", ref errMsg), ref bids, ref asks);
         }
     }
 }

@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using FuncUtility;
 
 namespace LocalizeUtils
 {
@@ -11,19 +11,14 @@ namespace LocalizeUtils
     /// </summary>
     public static class LangUtils
     {
-        public const string DefaultLng = "zh-cn";
-
-        private static string ProgramPath(string name)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
-        }
+        private const string DefaultLng = "zh-cn";
 
         /// <summary>
         /// 当前语言的键(lng.dat), 没有设置时为简体中文
         /// </summary>
         public static string GetCurrentLng()
         {
-            string file = ProgramPath("lng.dat");
+            string file = Utils.GetMapPath("lng.dat");
             if (File.Exists(file))
             {
                 string key = File.ReadAllText(file, Encoding.UTF8).Trim().ToLower();
@@ -42,7 +37,7 @@ namespace LocalizeUtils
         {
             Dictionary<string, string> list = new Dictionary<string, string>();
             list.Add(DefaultLng, "简体中文");
-            string dir = ProgramPath("lang");
+            string dir = Utils.GetMapPath("lang");
             if (Directory.Exists(dir))
             {
                 foreach (string file in Directory.GetFiles(dir, "*.txt"))
@@ -64,7 +59,7 @@ namespace LocalizeUtils
         public static Dictionary<string, string> GetDict()
         {
             string key = GetCurrentLng();
-            string file = Path.Combine(ProgramPath("lang"), key + ".txt");
+            string file = Path.Combine(Utils.GetMapPath("lang"), key + ".txt");
             if (key == DefaultLng || !File.Exists(file))
             {
                 return null;

@@ -15,9 +15,22 @@ namespace StandIn
             this.broker = broker;
         }
 
-        private static Reply Err(int code, string msg)
+        internal static Reply Err(int code, string msg)
         {
             return new Reply(400, new JObject { { "code", code }, { "msg", msg } });
+        }
+
+        /// <summary>
+        /// The key and signature check of a signed request (spot and futures): null when it passes, else the error reply
+        /// </summary>
+        internal static Reply Denied(Req r)
+        {
+            string key = r.Header("X-MBX-APIKEY");
+            int at = r.RawQuery.LastIndexOf("&signature=");
+            if (key == "") return Err(-2014, "API-key format invalid.");
+            if (at < 0 || Hex(Hmac("SHA256", Secret(key), r.RawQuery.Substring(0, at))) != r.RawQuery.Substring(at + 11))
+                return Err(-1022, "Signature for this request is not valid.");
+            return null;
         }
 
         private static string Sym(Pair p) { return p.Base + p.Quote; }
@@ -51,11 +64,9 @@ namespace StandIn
                     int limit = (int)D(r["limit"] ?? "100");
                     return Ok(new JObject { { "lastUpdateId", Market.Steps }, { "bids", Levels(p, true, limit, true) }, { "asks", Levels(p, false, limit, true) } });
             }
+            Reply denied = Denied(r);
+            if (denied != null) return denied;
             string key = r.Header("X-MBX-APIKEY");
-            int at = r.RawQuery.LastIndexOf("&signature=");
-            if (key == "") return Err(-2014, "API-key format invalid.");
-            if (at < 0 || Hex(Hmac("SHA256", Secret(key), r.RawQuery.Substring(0, at))) != r.RawQuery.Substring(at + 11))
-                return Err(-1022, "Signature for this request is not valid.");
             Account a = Market.Acct(key);
             Order o = Market.Get(key, r["orderId"]);
             switch (r.Route)

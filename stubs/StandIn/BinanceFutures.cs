@@ -16,7 +16,7 @@ namespace StandIn
 
         private static Reply Err(int code, string msg)
         {
-            return new Reply(400, new JObject { { "code", code }, { "msg", msg } });
+            return Binance.Err(code, msg);
         }
 
         private static JObject OrderJson(FOrder o)
@@ -49,11 +49,9 @@ namespace StandIn
                     int limit = (int)D(r["limit"] ?? "500");
                     return Ok(new JObject { { "lastUpdateId", Market.Steps }, { "bids", Levels(c.Pair, true, limit, true) }, { "asks", Levels(c.Pair, false, limit, true) } });
             }
+            Reply denied = Binance.Denied(r);
+            if (denied != null) return denied;
             string key = r.Header("X-MBX-APIKEY");
-            int at = r.RawQuery.LastIndexOf("&signature=");
-            if (key == "") return Err(-2014, "API-key format invalid.");
-            if (at < 0 || Hex(Hmac("SHA256", Secret(key), r.RawQuery.Substring(0, at))) != r.RawQuery.Substring(at + 11))
-                return Err(-1022, "Signature for this request is not valid.");
             Account a = Market.Acct(key);
             FOrder o = F.Get(key, r["orderId"]);
             switch (r.Route)

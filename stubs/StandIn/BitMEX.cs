@@ -59,7 +59,7 @@ namespace StandIn
             }
             string key = r.Header("api-key"), expires = r.Header("api-expires");
             if (key == "") return Err(401, "HTTPError", "Authorization Required");
-            string payload = r.Method + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + expires + r.Body;
+            string payload = r.Method + r.PathAndQuery + expires + r.Body;
             if (r.Header("api-signature") != Hex(Hmac("SHA256", Secret(key), payload))) return Err(401, "HTTPError", "Signature not valid.");
             if (D(expires) < Ms() / 1000) return Err(401, "HTTPError", "This request has expired - `expires` is in the past.");
             FOrder o = F.Get(key, r["orderID"]);

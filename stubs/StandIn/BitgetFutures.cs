@@ -49,7 +49,7 @@ namespace StandIn
             }
             string key = r.Header("ACCESS-KEY"), ts = r.Header("ACCESS-TIMESTAMP");
             if (key == "") return Err("40001", "ACCESS_KEY cannot be empty");
-            string payload = ts + r.Method + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + r.Body;
+            string payload = ts + r.Method + r.PathAndQuery + r.Body;
             if (r.Header("ACCESS-SIGN") != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload))) return Err("40009", "sign signature error");
             if (r.Header("ACCESS-PASSPHRASE") != Passphrase(key)) return Err("40012", "apikey/password is incorrect");
             switch (r.Route)

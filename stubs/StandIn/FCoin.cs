@@ -1,6 +1,7 @@
 // Stand-in: stands in for FCoin's spot REST server (api code fc), answering only the endpoints
 // FCUtils calls, in FCoin's reply shapes, from the Market state. Not FCoin's code.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -14,14 +15,25 @@ namespace StandIn
             Market = market;
         }
 
-        private static Reply Err(int status, string msg)
+        internal static Reply Err(int status, string msg)
         {
             return new Reply(400, new JObject { { "status", status }, { "msg", msg } });
         }
 
-        private static Reply Data(JToken data)
+        internal static Reply Data(JToken data)
         {
             return Ok(new JObject { { "status", 0 }, { "data", data } });
+        }
+
+        /// <summary>
+        /// The signature check of a signed request (FCoin spot and FMex)
+        /// </summary>
+        internal static bool Signed(Req r)
+        {
+            string key = r.Header("FC-ACCESS-KEY");
+            string body = r.Json == null ? "" : Join(r.Json.Properties().OrderBy(x => x.Name, StringComparer.Ordinal).Select(x => new KeyValuePair<string, string>(x.Name, (string)x.Value)), false);
+            string payload = r.Method + "http://" + r.Host + r.PathAndQuery + r.Header("FC-ACCESS-TIMESTAMP") + body;
+            return key != "" && r.Header("FC-ACCESS-SIGNATURE") == Convert.ToBase64String(Hmac("SHA1", Secret(key), Convert.ToBase64String(Encoding.UTF8.GetBytes(payload))));
         }
 
         private static string Sym(Pair p) { return (p.Base + p.Quote).ToLower(); }
@@ -50,9 +62,7 @@ namespace StandIn
                     return Data(new JObject { { "type", "depth.L20." + Sym(p) }, { "ts", Ms() }, { "seq", Market.Steps }, { "bids", Flat(p, true) }, { "asks", Flat(p, false) } });
             }
             string key = r.Header("FC-ACCESS-KEY");
-            string body = r.Json == null ? "" : Join(r.Json.Properties().OrderBy(x => x.Name, StringComparer.Ordinal).Select(x => new System.Collections.Generic.KeyValuePair<string, string>(x.Name, (string)x.Value)), false);
-            string payload = r.Method + "http://" + r.Host + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + r.Header("FC-ACCESS-TIMESTAMP") + body;
-            if (key == "" || r.Header("FC-ACCESS-SIGNATURE") != Convert.ToBase64String(Hmac("SHA1", Secret(key), Convert.ToBase64String(Encoding.UTF8.GetBytes(payload)))))
+            if (!Signed(r))
                 return Err(6005, "api signature not valid");
             Account a = Market.Acct(key);
             Order o = Market.Get(key, r.Id);

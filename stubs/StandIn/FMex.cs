@@ -1,9 +1,7 @@
 // Stand-in: stands in for FMex's contract REST server (api code fmc), answering only the endpoints FMCUtils
 // calls, in FMex's reply shapes, from the Futures state (one-way positions). Not FMex's code.
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace StandIn
@@ -16,12 +14,12 @@ namespace StandIn
 
         private static Reply Err(int status, string msg)
         {
-            return new Reply(400, new JObject { { "status", status }, { "msg", msg } });
+            return FCoin.Err(status, msg);
         }
 
         private static Reply Data(JToken data)
         {
-            return Ok(new JObject { { "status", 0 }, { "data", data } });
+            return FCoin.Data(data);
         }
 
         private static JObject OrderJson(FOrder o)
@@ -42,9 +40,7 @@ namespace StandIn
                 return Data(new JObject { { "type", "depth.L20." + d.Id.ToLower() }, { "ts", Ms() }, { "seq", Market.Steps }, { "bids", flat(true) }, { "asks", flat(false) } });
             }
             string key = r.Header("FC-ACCESS-KEY");
-            string body = r.Json == null ? "" : Join(r.Json.Properties().OrderBy(x => x.Name, StringComparer.Ordinal).Select(x => new KeyValuePair<string, string>(x.Name, (string)x.Value)), false);
-            string payload = r.Method + "http://" + r.Host + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + r.Header("FC-ACCESS-TIMESTAMP") + body;
-            if (key == "" || r.Header("FC-ACCESS-SIGNATURE") != Convert.ToBase64String(Hmac("SHA1", Secret(key), Convert.ToBase64String(Encoding.UTF8.GetBytes(payload)))))
+            if (!FCoin.Signed(r))
                 return Err(6005, "api signature not valid");
             Contract c = seg.Length > 4 && seg[3] == "positions" ? F.Find(seg[4]) : F.Find(r["symbol"]);
             FOrder o = F.Get(key, r.Id);

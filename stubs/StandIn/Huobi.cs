@@ -23,6 +23,16 @@ namespace StandIn
             return Ok(new JObject { { "status", "ok" }, { "data", data } });
         }
 
+        /// <summary>
+        /// The signature check of a signed request (spot and contracts)
+        /// </summary>
+        internal static bool Signed(Req r)
+        {
+            string key = r.Query["AccessKeyId"] ?? "";
+            string payload = r.Method + "\n" + r.Host + "\n" + r.RawPath + "\n" + Join(Sorted(r.Query, "Signature"), true);
+            return key != "" && r.Query["Signature"] == Convert.ToBase64String(Hmac("SHA256", Secret(key), payload));
+        }
+
         private static string Sym(Pair p) { return (p.Base + p.Quote).ToLower(); }
 
         public override Reply Handle(Req r)
@@ -42,8 +52,7 @@ namespace StandIn
                         { "tick", new JObject { { "bids", Levels(p, true, 150, false) }, { "asks", Levels(p, false, 150, false) }, { "version", Market.Steps } } } });
             }
             string key = r.Query["AccessKeyId"] ?? "";
-            string payload = r.Method + "\n" + r.Host + "\n" + r.RawPath + "\n" + Join(Sorted(r.Query, "Signature"), true);
-            if (key == "" || r.Query["Signature"] != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload)))
+            if (!Signed(r))
                 return Err("api-signature-not-valid", "Signature not valid: Verification failure [校验失败]");
             Account a = Market.Acct(key);
             Order o = Market.Get(key, r.Id);

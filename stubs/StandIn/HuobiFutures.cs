@@ -62,8 +62,7 @@ namespace StandIn
                 })));
             if (name == null || r.Method != "POST") return null;
             string key = r.Query["AccessKeyId"] ?? "";
-            string payload = r.Method + "\n" + r.Host + "\n" + r.RawPath + "\n" + Join(Sorted(r.Query, "Signature"), true);
-            if (key == "" || r.Query["Signature"] != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload)))
+            if (!Huobi.Signed(r))
                 return Err(1004, "Incorrect signature");
             Contract c = F.Find(r["contract_code"]) ?? F.Contracts.FirstOrDefault(x => x.Base == r["symbol"]);
             switch (name)

@@ -13,9 +13,22 @@ namespace StandIn
             Market = market;
         }
 
-        private static Reply Err(int status, string code, string message)
+        internal static Reply Err(int status, string code, string message)
         {
             return new Reply(status, new JObject { { "code", int.Parse(code) }, { "message", message }, { "error_code", code }, { "error_message", message } });
+        }
+
+        /// <summary>
+        /// The key, signature and passphrase check of a signed request (spot and contracts): null when it passes, else the error reply
+        /// </summary>
+        internal static Reply Denied(Req r, int status)
+        {
+            string key = r.Header("OK-ACCESS-KEY");
+            if (key == "") return Err(status, "30006", "Invalid OK-ACCESS-KEY");
+            string payload = r.Header("OK-ACCESS-TIMESTAMP") + r.Method + r.PathAndQuery + r.Body;
+            if (r.Header("OK-ACCESS-SIGN") != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload))) return Err(status, "30013", "Invalid Sign");
+            if (r.Header("OK-ACCESS-PASSPHRASE") != Passphrase(key)) return Err(status, "30015", "Invalid OK_ACCESS_PASSPHRASE");
+            return null;
         }
 
         private static string Sym(Pair p) { return p.Base + "-" + p.Quote; }
@@ -42,11 +55,9 @@ namespace StandIn
                 Func<bool, JArray> side = bids => new JArray(Market.Book(b, bids, size).Select(l => new JArray(N(l[0]), N(l[1]), "1")));
                 return Ok(new JObject { { "asks", side(false) }, { "bids", side(true) }, { "timestamp", DateTime.UtcNow.ToString("o") } });
             }
-            string key = r.Header("OK-ACCESS-KEY"), ts = r.Header("OK-ACCESS-TIMESTAMP");
-            if (key == "") return Err(401, "30006", "Invalid OK-ACCESS-KEY");
-            string payload = ts + r.Method + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + r.Body;
-            if (r.Header("OK-ACCESS-SIGN") != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload))) return Err(401, "30013", "Invalid Sign");
-            if (r.Header("OK-ACCESS-PASSPHRASE") != Passphrase(key)) return Err(401, "30015", "Invalid OK_ACCESS_PASSPHRASE");
+            Reply denied = Denied(r, 401);
+            if (denied != null) return denied;
+            string key = r.Header("OK-ACCESS-KEY");
             Account a = Market.Acct(key);
             Order o = Market.Get(key, r.Id);
             Pair p = Market.Find(r["instrument_id"]);

@@ -15,7 +15,7 @@ namespace StandIn
 
         private static Reply Err(string code, string message)
         {
-            return new Reply(400, new JObject { { "code", int.Parse(code) }, { "message", message }, { "error_code", code }, { "error_message", message } });
+            return OKEx.Err(400, code, message);
         }
 
         private static string Alias(string term)
@@ -58,11 +58,9 @@ namespace StandIn
                 Func<bool, JArray> side = bids => new JArray(Market.Book(c.Pair, bids, size).Select(l => new JArray(N(l[0]), N(l[1]), "0", "1")));
                 return Ok(new JObject { { "asks", side(false) }, { "bids", side(true) }, { swap ? "time" : "timestamp", DateTime.UtcNow.ToString("o") } });
             }
-            string key = r.Header("OK-ACCESS-KEY"), ts = r.Header("OK-ACCESS-TIMESTAMP");
-            if (key == "") return Err("30006", "Invalid OK-ACCESS-KEY");
-            string payload = ts + r.Method + r.RawPath + (r.RawQuery == "" ? "" : "?" + r.RawQuery) + r.Body;
-            if (r.Header("OK-ACCESS-SIGN") != Convert.ToBase64String(Hmac("SHA256", Secret(key), payload))) return Err("30013", "Invalid Sign");
-            if (r.Header("OK-ACCESS-PASSPHRASE") != Passphrase(key)) return Err("30015", "Invalid OK_ACCESS_PASSPHRASE");
+            Reply denied = OKEx.Denied(r, 400);
+            if (denied != null) return denied;
+            string key = r.Header("OK-ACCESS-KEY");
             switch (r.Method + " " + seg[0])
             {
                 case "POST accounts":

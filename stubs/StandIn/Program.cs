@@ -142,12 +142,12 @@ namespace StandIn
 
     /// <summary>
     /// One request. Path is the part after the exchange segment; Route is "METHOD path" with numeric
-    /// segments written {id} (the last one is in Id). Query holds the query string and form fields,
+    /// segments written {id} (the last one is in Id). PathAndQuery is the raw path with its query, as signed. Query holds the query string and form fields,
     /// Json a JSON body.
     /// </summary>
     public class Req
     {
-        public string Method, Prefix, Path, Route, Id, RawPath, RawQuery, Host, Body;
+        public string Method, Prefix, Path, Route, Id, RawPath, RawQuery, PathAndQuery, Host, Body;
         public NameValueCollection Query, Headers;
         public JObject Json;
 
@@ -160,6 +160,7 @@ namespace StandIn
             int q = raw.IndexOf('?');
             RawPath = q < 0 ? raw : raw.Substring(0, q);
             RawQuery = q < 0 ? "" : raw.Substring(q + 1);
+            PathAndQuery = RawPath + (RawQuery == "" ? "" : "?" + RawQuery);
             int slash = RawPath.IndexOf('/', 1);
             Prefix = slash < 0 ? RawPath.Trim('/') : RawPath.Substring(1, slash - 1);
             Path = slash < 0 ? "/" : RawPath.Substring(slash);

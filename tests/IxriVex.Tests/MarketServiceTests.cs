@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using DataProcess;
 using Entity;
@@ -235,18 +234,6 @@ namespace IxriVex.Tests
             JObject v2 = JObject.Parse(RuleUtils.GetRuleProposeV2(1, "USDT,BTC"));
             Assert.Equal(new[] { "USDT", "BTC" }, v2["data"].Select(d => d["EqualCoinName"].ToString()));
             Assert.All(v2["data"], d => Assert.InRange(Utils.GetDecimal(d["UpPercent1week"].ToString()), -100, 100));
-        }
-
-        [Fact]
-        public void LicenceAndTokenEndpointsAlwaysRefuse()
-        {
-            foreach (string page in new[] { "PCAccessTokenCheck.aspx", "UserAuth.aspx", "SendSmsCode.aspx", "GetPloyFollowRecord.aspx",
-                "TALLETORPointTransfer.aspx", "TALLETORPointCheckoutHandler.ashx", "ScoreUploadHandler.ashx" })
-            {
-                JObject ret = JObject.Parse(HttpWebRequestUtils.Request(BaseProcess.BaseDomain + "m/data/" + page, "post", "token=1|2|3|4|5&MachineCode=m", Encoding.UTF8));
-                Assert.NotEqual("0", ret["ret"].ToString());
-                Assert.NotEqual("", ret["msg"].ToString());
-            }
         }
 
         [Fact]

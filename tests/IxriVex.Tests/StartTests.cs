@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DataProcess;
@@ -11,7 +13,7 @@ using Xunit;
 namespace IxriVex.Tests
 {
     /// <summary>
-    /// The program's start (IxriVex.exe's Main against a fresh database and the stand-in) and BackUpDB.
+    /// The program's start (IxriVex.exe's Main against a fresh database and the stand-in, then a ribbon button) and BackUpDB.
     /// </summary>
     public class StartTests : IClassFixture<VendorFixture>
     {
@@ -72,6 +74,15 @@ namespace IxriVex.Tests
                     if (main != null && agreed && !forms.OfType<FrmAgreeMent>().Any() && ++settled == 5)
                     {
                         desks.AddRange(main.MdiChildren.Where(c => c.Visible).Select(c => c.GetType().Name));
+                        // a click on the ribbon's 账户配置 button, where the ribbon laid it out
+                        RibbonLib.Ribbon ribbon = main.Controls.OfType<RibbonLib.Ribbon>().Single();
+                        object button = typeof(FrmMain).GetField("rbAccountC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                        Rectangle bounds = (Rectangle)button.GetType().GetProperty("Bounds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button, null);
+                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ribbon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0) });
+                    }
+                    if (settled == 8)
+                    {
+                        desks.AddRange(main.MdiChildren.Where(c => c.Visible && !desks.Contains(c.GetType().Name)).Select(c => c.GetType().Name));
                         main.BeginInvoke((MethodInvoker)main.Close);
                     }
                     if (DateTime.Now > deadline)
@@ -129,7 +140,7 @@ namespace IxriVex.Tests
                 File.Delete(dbFile);
             }
             Assert.Null(error);
-            Assert.Equal(new[] { "FrmTrend", "FrmCoinsContract", "FrmBoard" }, result[0]);
+            Assert.Equal(new[] { "FrmTrend", "FrmCoinsContract", "FrmBoard", "FrmCoinsAccounts" }, result[0]);
             Assert.Equal(new[] { BaseProcess.LocalizeString("确认退出？") }, result[1]);
         }
 
