@@ -18,6 +18,14 @@ namespace DataProcess
         }
 
         /// <summary>
+        /// 记下一笔撤单请求; 新记录的ID
+        /// </summary>
+        public long Add(CoinsRecordCancelInfo info)
+        {
+            return BaseProcess.InsertEntity("CoinsRecordCancel", info);
+        }
+
+        /// <summary>
         /// 删除撤单
         /// </summary>
         public bool Delete(long id)

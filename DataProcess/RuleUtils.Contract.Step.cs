@@ -396,10 +396,11 @@ namespace DataProcess
             }
             bool problem = false;
             ContractPreOrderInfo[] orders = GetPreOrder(acc, c, ref problem);
-            bool pending = orders.Any(o => o.OrderID == rec.ApiBillID);
+            bool pending = orders.Any(o => o.OrderID == rec.ApiBillID), cancelled = false;
             if (!problem && pending && (BaseProcess.DateTimeNow - rec.CreateTime).TotalSeconds >= c.CancelExpireLen)
             {
-                pending = !CancelContractOrder(c, acc, rec.ApiBillID);
+                cancelled = CancelContractOrder(c, acc, rec.ApiBillID);
+                pending = !cancelled;
             }
             CoinsContractInfo[] positions = problem || pending ? null : GetRemotePositions(acc, ref problem);
             if (problem || pending)
@@ -410,6 +411,10 @@ namespace DataProcess
             CoinsContractInfo pos = positions.FirstOrDefault(p => string.Equals(p.CoinsName, c.CoinsName, StringComparison.OrdinalIgnoreCase) && p.EqualCoinName == c.EqualCoinName && p.OpenType == c.OpenType);
             decimal remote = pos == null ? 0 : pos.CoinsAmt;
             decimal filled = Math.Min(open ? remote - c.CoinsAmt : c.CoinsAmt - remote, rec.TradeCoinAmt);
+            if (cancelled)
+            {
+                RecordCancel(rec, rec.TradeCoinAmt, Math.Max(filled, 0));
+            }
             if (filled <= 0)
             {
                 rec.Status = 3;

@@ -326,6 +326,18 @@ namespace DataProcess
         }
 
         /// <summary>
+        /// 交易步骤撤销一笔挂单时记下撤单请求(待处理): 下单总量、已成交量与挂单价
+        /// </summary>
+        internal static void RecordCancel(CoinsRecordInfo rec, decimal totalAmt, decimal tradeAmt)
+        {
+            new CoinsRecordCancel().Add(new CoinsRecordCancelInfo
+            {
+                ApiCode = rec.ApiCode, AccountID = rec.AccountID, RecordTitle = rec.Symbol, RecordGID = rec.RecordGID, RuleType = rec.RuleType,
+                RecordType = rec.RecordType, TotalCoinAmt = totalAmt, TradeCoinAmt = tradeAmt, TradePrice = rec.TradePrice, Status = 0, CreateTime = BaseProcess.DateTimeNow
+            });
+        }
+
+        /// <summary>
         /// 统计明细GID下最后一笔未结束(待确定或部分完成)的买入(recordType 0)或卖出(1)记录; 没有时为null
         /// </summary>
         internal static CoinsRecordInfo PendingRecord(string recordGID, int recordType)
@@ -519,6 +531,7 @@ namespace DataProcess
                     return c;
                 }
                 BaseProcess.DebugLog(rec.Symbol + "@" + rec.ApiCode + " 超时撤单 " + rec.ApiBillID);
+                RecordCancel(rec, ordered, qty);
             }
             c.Done = true;
             if (qty <= 0 || (minTradeAmt > 0 && money < minTradeAmt))

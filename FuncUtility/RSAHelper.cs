@@ -53,7 +53,7 @@ namespace FuncUtility
         }
 
         /// <summary>
-        /// 私钥解密, EncryptByPublicKey的逆运算
+        /// 私钥解密, EncryptByPublicKey的逆运算; 不是此密钥对的密文时返回空串
         /// </summary>
         public static string DecryptByPrivateKey(string text, string privateKey)
         {
@@ -61,17 +61,24 @@ namespace FuncUtility
             {
                 rsa.FromXmlString(privateKey);
                 int blockSize = rsa.KeySize / 8;
-                byte[] data = Convert.FromBase64String(text);
-                using (MemoryStream ms = new MemoryStream())
+                try
                 {
-                    for (int i = 0; i < data.Length; i += blockSize)
+                    byte[] data = Convert.FromBase64String(text);
+                    using (MemoryStream ms = new MemoryStream())
                     {
-                        byte[] block = new byte[blockSize];
-                        Array.Copy(data, i, block, 0, blockSize);
-                        byte[] dec = rsa.Decrypt(block, false);
-                        ms.Write(dec, 0, dec.Length);
+                        for (int i = 0; i < data.Length; i += blockSize)
+                        {
+                            byte[] block = new byte[blockSize];
+                            Array.Copy(data, i, block, 0, blockSize);
+                            byte[] dec = rsa.Decrypt(block, false);
+                            ms.Write(dec, 0, dec.Length);
+                        }
+                        return Encoding.UTF8.GetString(ms.ToArray());
                     }
-                    return Encoding.UTF8.GetString(ms.ToArray());
+                }
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is CryptographicException)
+                {
+                    return "";
                 }
             }
         }

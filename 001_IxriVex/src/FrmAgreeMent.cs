@@ -32,7 +32,9 @@ namespace IxriVex
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Application.ExitThread();
+            // Refusing ends the program: ExitThread here, inside the dialog's modal loop while
+            // FrmMain is still loading, disposes FrmMain under Mono and leaves the hidden selector running.
+            Environment.Exit(0);
         }
 
         private void btnAgree_Click(object sender, EventArgs e)

@@ -1099,7 +1099,7 @@ namespace IxriVex
                                                 // robot created.
                                                 if (PCoinsRule.UpdateByRulePropose(RuleVavle.BuyTimeLimit, RuleVavle.BuyPercentLimit, RuleVavle.BuyPercentBack, RuleVavle.SellPercentLimit, RuleVavle.SellPercentBack, RuleVavle.ReinforcePercent, RuleVavle.ReinforcePercentBack, "", curAccountID, currEqual))
                                                 {
-                                                    BaseProcess.UpdateRobotMessage(DateTime.Now.ToString() + BaseProcess.LocalizeString("  switch {0} from {1} to {1}", curAccountID + "@" + currEqual, LastRulePropose.RuleName, RuleVavle.RuleName));
+                                                    BaseProcess.UpdateRobotMessage(DateTime.Now.ToString() + BaseProcess.LocalizeString("  switch {0} from {1} to {2}", curAccountID + "@" + currEqual, LastRulePropose.RuleName, RuleVavle.RuleName));
                                                 }
                                             }
 

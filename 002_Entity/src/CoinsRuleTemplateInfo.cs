@@ -158,6 +158,24 @@ namespace Entity
         }
 
         /// <summary>
+        /// 循环后停止名称
+        /// </summary>
+        public string LoopStopName
+        {
+            get
+            {
+                // Only 0 means looping without end.
+                if (_LoopStop == 0)
+                {
+                    return BaseEntity.LocalizeString("无限循环");
+                }
+                else {
+                    return BaseEntity.LocalizeString("循环后停止");
+                }
+            }
+        }
+
+        /// <summary>
         /// 对应买卖盘信息低于
         /// </summary>
         private int _DepthType;

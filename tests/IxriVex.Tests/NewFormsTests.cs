@@ -178,12 +178,15 @@ namespace IxriVex.Tests
         {
             foreach (string name in new[] { "T1", "T2" })
             {
-                new CoinsRuleTemplate().Add(new CoinsRuleTemplateInfo { CoinsTemplateName = name, EqualCoinName = "USDT" });
+                new CoinsRuleTemplate().Add(new CoinsRuleTemplateInfo { CoinsTemplateName = name, EqualCoinName = "USDT", LoopStop = name == "T2" ? 1 : 0 });
             }
             using (FrmTemplateSelect form = new FrmTemplateSelect())
             {
                 form.Show();
-                form.Find<DataGridView>("dgvList").Rows[1].Selected = true;
+                DataGridView grid = form.Find<DataGridView>("dgvList");
+                // the loop column (循环机制) reads the template's LoopStop
+                Assert.Equal(new object[] { "无限循环", "循环后停止" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["LoopStopName"].Value).ToArray());
+                grid.Rows[1].Selected = true;
                 form.Press("btnConfirm");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("T2", form.Result.CoinsTemplateName);

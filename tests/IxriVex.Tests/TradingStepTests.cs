@@ -17,9 +17,11 @@ namespace IxriVex.Tests
         private readonly string dbFile = Path.Combine(Path.GetTempPath(), "steps_" + Guid.NewGuid().ToString("N") + ".db");
         private readonly CoinsRule rules = new CoinsRule();
         private readonly CoinsRecord records = new CoinsRecord();
+        private readonly StandInFixture standIn;
 
-        public TradingStepTests()
+        public TradingStepTests(StandInFixture standIn)
         {
+            this.standIn = standIn;
             BaseProcess.DbFile = dbFile;
             BaseProcess.InitTradeFeeConfig();
             BaseProcess.IsDemoVersion = true;
@@ -333,6 +335,24 @@ namespace IxriVex.Tests
             Assert.Equal(new[] { 3, 0 }, recs.Select(x => x.Status).ToArray());
             Assert.True(recs[1].TradePrice > recs[0].TradePrice);
             Assert.Equal(recs[0].TradeCoinAmt, recs[1].TradeCoinAmt);
+        }
+
+        [Fact]
+        public void OrderCancelledOnTimeoutPartlyFilledIsListedAsACancelRequest()
+        {
+            long id = LiveRule(0.9m);
+            CoinsRecordInfo placed = records.GetItems(Step(id).CurrentRecordGID).Single();
+            // the exchange fills part of the resting order before it times out
+            StandIn.Order order = standIn.Server.Routes["ba"].Market.Orders[long.Parse(placed.ApiBillID)];
+            order.Filled = Math.Round(order.Amount / 2, 4);
+            order.Value = order.Filled * order.Price;
+            BaseProcess.TimeDiff = 10000;
+            CoinsRuleInfo r = Step(id);
+            Assert.Equal(3, r.Status);
+            Assert.Equal(order.Filled, r.CoinsAmt);
+            CoinsRecordCancelInfo request = new CoinsRecordCancel().GetList("BTC/USDT", DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1)).Single();
+            Assert.Equal(new object[] { placed.RecordGID, 0, 0, placed.TradeCoinAmt, order.Filled, placed.TradeCoinAmt - order.Filled, placed.TradePrice },
+                new object[] { request.RecordGID, request.RecordType, request.Status, request.TotalCoinAmt, request.TradeCoinAmt, request.UnFilledAmt, request.TradePrice });
         }
     }
 }
