@@ -32,9 +32,9 @@ namespace DataProcess
             "StopLoopAfterLoss", "EnablePreOpen", "PreOpenPriceDiff", "EnablePreClose", "PreClosePriceDiff", "LoopStop", "PloyID" };
 
         /// <summary>
-        /// 工作线程手中的规则(GetEnableListByIDS取出的), SaveCachedData写回
+        /// 工作线程手中的规则(GetEnableListByIDS取出的), SaveCachedData写回; 期间被用户改了状态(暂停、重置、平仓)的规则不写回
         /// </summary>
-        private static readonly WorkerRowCache<CoinsContractInfo> WorkerRows = new WorkerRowCache<CoinsContractInfo>(Table);
+        private static readonly WorkerRowCache<CoinsContractInfo> WorkerRows = new WorkerRowCache<CoinsContractInfo>(Table, null, "Status");
 
         private static readonly object PreOrderLock = new object();
         private static readonly Dictionary<long, string> PreOpenCache = new Dictionary<long, string>();
@@ -200,7 +200,7 @@ namespace DataProcess
         /// </summary>
         public bool Reset(long ID, int loopStop)
         {
-            return BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET Status=CASE WHEN Status=0 OR @p0<>0 THEN 0 ELSE 1 END, LoopStop=@p0, PositionPrice=0, CoinsAmt=0, InvestAmt=0, HasReinforceTimes=0, LastChange=0, CurrentRecordGID='', PreOpenData='', PreCloseData='' WHERE ID=@p1",
+            return BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET Status=CASE WHEN Status=0 OR @p0<>0 THEN 0 ELSE 1 END, LoopStop=@p0, PositionPrice=0, CoinsAmt=0, InvestAmt=0, HasReinforceTimes=0, LastChange=0, CheckPointPrice=0, CheckPointTime=NULL, CurrentRecordGID='', PreOpenData='', PreCloseData='' WHERE ID=@p1",
                 loopStop, ID) > 0;
         }
 

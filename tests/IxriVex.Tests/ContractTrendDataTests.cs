@@ -194,19 +194,24 @@ namespace IxriVex.Tests
         }
 
         [Fact]
-        public void Contract_SaveCachedDataWritesOnlyWhatTheWorkerChanged()
+        public void Contract_SaveCachedDataWritesWhatTheWorkerChangedButNotOverAReset()
         {
             CoinsContract cc = new CoinsContract();
-            CoinsContractInfo a = Rule("BTC", 0, 1);
-            CoinsContractInfo worker = cc.GetEnableListByIDS(a.ID.ToString())[0];
-            worker.CurrentPrice = 123.4m;
-            worker.LastMessage = "checked";
-            cc.SetStatus(a.ID, 0); // the user stops the rule during the pass
+            CoinsContractInfo a = Rule("BTC", 0, 1), b = Rule("ETH", 0, 3);
+            BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET CoinsAmt=3, InvestAmt=30, CheckPointPrice=9, CheckPointTime=@p1 WHERE ID=@p0", b.ID, DateTime.Now);
+            CoinsContractInfo[] work = cc.GetEnableListByIDS(a.ID + "," + b.ID);
+            work[0].CurrentPrice = 123.4m;
+            work[0].LastMessage = "checked";
+            work[1].CurrentPrice = 9.5m;
+            work[1].CheckPointPrice = 9.5m;
+            work[1].CoinsAmt = 4;
+            // during the pass the user edits A's open amount and resets B
+            Assert.True(cc.UpdateOpenAmt(a.ID, 7));
+            Assert.True(cc.Reset(b.ID, 0));
             Assert.Equal(1, CoinsContract.SaveCachedData());
-            CoinsContractInfo b = cc.GetItem(a.ID);
-            Assert.Equal(123.4m, b.CurrentPrice);
-            Assert.Equal("checked", b.LastMessage);
-            Assert.Equal(0, b.Status);
+            CoinsContractInfo ra = cc.GetItem(a.ID), rb = cc.GetItem(b.ID);
+            Assert.Equal(new object[] { 123.4m, "checked", 7m, 1 }, new object[] { ra.CurrentPrice, ra.LastMessage, ra.OpenAmt, ra.Status });
+            Assert.Equal(new object[] { 1, 0m, 0m, 0m, DateTime.MinValue }, new object[] { rb.Status, rb.CoinsAmt, rb.InvestAmt, rb.CheckPointPrice, rb.CheckPointTime });
             Assert.Equal(0, CoinsContract.SaveCachedData());
         }
 
