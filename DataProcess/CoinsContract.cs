@@ -290,13 +290,13 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 交易所上的持仓写回本地: 均价、持仓量、合约ID(及交易所给出的投入), 状态为待平仓;
+        /// 交易所上的持仓写回本地: 均价、持仓量、合约ID及持仓的价值(投入金额, 结算币), 状态为待平仓;
         /// 原先不是待平仓的(新开仓)记下开仓时间
         /// </summary>
         public bool RewriteLocal(CoinsContractInfo local, CoinsContractInfo remote)
         {
             return BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET PositionTime=CASE WHEN Status=3 THEN PositionTime ELSE @p0 END, Status=3, PositionPrice=@p1, CoinsAmt=@p2, InstrumentID=@p3, InvestAmt=CASE WHEN @p4>0 THEN @p4 ELSE InvestAmt END WHERE ID=@p5",
-                BaseProcess.DateTimeNow, remote.PositionPrice, remote.CoinsAmt, remote.InstrumentID, remote.InvestAmt, local.ID) > 0;
+                BaseProcess.DateTimeNow, remote.PositionPrice, remote.CoinsAmt, remote.InstrumentID, Utils.RoundDecimalDrop(RuleUtils.ContractValue(local, remote.CoinsAmt, remote.PositionPrice), 8), local.ID) > 0;
         }
 
         /// <summary>

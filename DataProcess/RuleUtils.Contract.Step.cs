@@ -8,7 +8,8 @@ namespace DataProcess
 {
     /// <summary>
     /// 高频合约规则的交易步骤(FrmCoinsContract的工作线程对每条规则调用一次, 之后CoinsContract.SaveCachedData写回改动)。
-    /// 数量以张计(CoinsAmt为持仓张数, InvestAmt为保证金); LastChange记触发的幅度(大于0为止盈跟踪, 小于0为开仓或补仓跟踪),
+    /// 规则的数量(首次开仓、限价首仓、最大持仓、止损持仓)为结算币数量, 下单和与持仓比较时换成整张; 持仓与委托以张计
+    /// (CoinsAmt为持仓张数), InvestAmt为持仓的价值(结算币); LastChange记触发的幅度(大于0为止盈跟踪, 小于0为开仓或补仓跟踪),
     /// 触发后跟踪的极值记在ContractDynamicPrice(键为"ApiCode-Symbol-AccountID-OpenType", 持仓消失时由同步线程清除)
     /// </summary>
     public static partial class RuleUtils
@@ -159,7 +160,7 @@ namespace DataProcess
                     return;
                 }
             }
-            ContractOrder(c, d, simulate, true, FirstOpenAmount(c, price), 0, BaseProcess.LocalizeString("开仓"));
+            ContractOrder(c, d, simulate, true, ContractCount(c, FirstOpenAmount(c, price), price), 0, BaseProcess.LocalizeString("开仓"));
         }
 
         /// <summary>
@@ -173,7 +174,7 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 首次开仓张数: 限价首仓配置("起价:止价:张数,...", 0:0为默认)中价格所在区间的张数, 否则为首次开仓数量
+        /// 首次开仓数量(结算币): 限价首仓配置("起价:止价:数量,...", 0:0为默认)中价格所在区间的数量, 否则为首次开仓数量
         /// </summary>
         private static decimal FirstOpenAmount(CoinsContractInfo c, decimal price)
         {
@@ -211,7 +212,7 @@ namespace DataProcess
                 ContractOrder(c, d, simulate, false, c.CoinsAmt, 0, BaseProcess.LocalizeString("批量平仓"));
                 return;
             }
-            if (c.DropPercent > 0 && -move >= c.DropPercent && c.CoinsAmt >= c.DropAmt)
+            if (c.DropPercent > 0 && -move >= c.DropPercent && c.CoinsAmt >= ContractCount(c, c.DropAmt, price))
             {
                 ContractOrder(c, d, simulate, false, c.CoinsAmt, 0, BaseProcess.LocalizeString("止损平仓，亏损振幅{0}%", Utils.RoundDecimal(-move, 2)));
                 return;
@@ -246,7 +247,7 @@ namespace DataProcess
             CoinReinforceInfo step = c.ReinforceConfig.Length == 0 && c.ReinforcePercent <= 0 ? null : GetContractReinforceLastConfig(c);
             decimal refPrice = c.ReinforceType == 0 && lots.Length > 0 ? lots[lots.Length - 1].TradePrice : c.PositionPrice;
             decimal adverse = -sign * ChangePercent(refPrice, price);
-            decimal room = c.MaxReinforceAmount - c.CoinsAmt;
+            decimal room = ContractCount(c, c.MaxReinforceAmount, price) - c.CoinsAmt;
             if (step == null || room <= 0 || IsStopTradeTime() || (c.LastChange == 0 && adverse < step.ReinforcePercent))
             {
                 c.LastMessage = BaseProcess.LocalizeString("持仓中，盈亏振幅{0}%", Utils.RoundDecimal(move, 2));
@@ -259,8 +260,8 @@ namespace DataProcess
                 c.LastMessage = BaseProcess.LocalizeString("补仓振幅{0}%，等待回调{1}%", Utils.RoundDecimal(adverse, 2), step.ReinforcePercentBack);
                 return;
             }
-            decimal amt = step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.CoinsAmt) * step.ReinforceRate / 100;
-            ContractOrder(c, d, simulate, true, Math.Min(Math.Floor(amt), room), 0, BaseProcess.LocalizeString("第{0}次补仓", c.HasReinforceTimes + 1));
+            decimal amt = step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.InvestAmt) * step.ReinforceRate / 100;
+            ContractOrder(c, d, simulate, true, Math.Min(ContractCount(c, amt, price), room), 0, BaseProcess.LocalizeString("第{0}次补仓", c.HasReinforceTimes + 1));
         }
 
         /// <summary>
@@ -276,7 +277,7 @@ namespace DataProcess
         /// <summary>
         /// 张数的价值(结算币): 币本位为 面值×张数/价格, U本位为 面值×张数×价格
         /// </summary>
-        private static decimal ContractValue(CoinsContractInfo c, decimal amt, decimal price)
+        internal static decimal ContractValue(CoinsContractInfo c, decimal amt, decimal price)
         {
             bool inverse;
             decimal face = ContractFace(c, out inverse);
@@ -284,11 +285,21 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 持仓的保证金(投入金额): 持仓价值/杠杆
+        /// 结算币数量换成整张数(同FrmContractRiskTest.GetRealOpenAmt): 币本位为 价格×数量/面值, U本位为 数量/(面值×价格), 四舍五入
         /// </summary>
-        private static decimal ContractMargin(CoinsContractInfo c)
+        private static decimal ContractCount(CoinsContractInfo c, decimal amount, decimal price)
         {
-            return Utils.RoundDecimalDrop(ContractValue(c, c.CoinsAmt, c.PositionPrice) / Math.Max(c.LeverageType, 1), 8);
+            bool inverse;
+            decimal face = ContractFace(c, out inverse);
+            return price <= 0 ? 0 : Utils.RoundDecimal(inverse ? price * amount / face : amount / (face * price), 0);
+        }
+
+        /// <summary>
+        /// 持仓的价值(投入金额, 结算币)
+        /// </summary>
+        private static decimal PositionValue(CoinsContractInfo c)
+        {
+            return Utils.RoundDecimalDrop(ContractValue(c, c.CoinsAmt, c.PositionPrice), 8);
         }
 
         /// <summary>
@@ -445,7 +456,7 @@ namespace DataProcess
                 bool first = c.CoinsAmt <= 0;
                 c.PositionPrice = pos != null && pos.PositionPrice > 0 ? pos.PositionPrice : (c.PositionPrice * c.CoinsAmt + price * amt) / (c.CoinsAmt + amt);
                 c.CoinsAmt = pos != null ? pos.CoinsAmt : c.CoinsAmt + amt;
-                c.InvestAmt = pos != null && pos.InvestAmt > 0 ? pos.InvestAmt : ContractMargin(c);
+                c.InvestAmt = PositionValue(c);
                 c.InstrumentID = pos != null ? pos.InstrumentID : c.InstrumentID;
                 c.HasReinforceTimes = first ? 0 : c.HasReinforceTimes + 1;
                 if (first)
@@ -473,7 +484,7 @@ namespace DataProcess
             }
             c.ProfitsAmt += profit;
             c.CoinsAmt = Math.Max(c.CoinsAmt - amt, 0);
-            c.InvestAmt = ContractMargin(c);
+            c.InvestAmt = PositionValue(c);
             c.LastMessage = BaseProcess.LocalizeString("平仓成交{0}张@{1}，盈亏{2}", amt, Utils.RoundDecimal(price, 8), Utils.RoundDecimal(profit, 8));
             if (c.CoinsAmt > 0)
             {

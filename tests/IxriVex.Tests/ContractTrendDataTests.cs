@@ -157,20 +157,21 @@ namespace IxriVex.Tests
         {
             CoinsContract cc = new CoinsContract();
             CoinsContractInfo a = Rule("BTC", 0, 1);
-            BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET InvestAmt=8 WHERE ID=@p0", a.ID);
-            Assert.True(cc.RewriteLocal(a, new CoinsContractInfo { PositionPrice = 201.5m, CoinsAmt = 30, InstrumentID = "BTCUSDT" }));
+            Assert.True(new CoinsPrice().Add("bac", "BTC", "PC", "BTCUSDT", 0.001m, 2, 0, "USDT", 0, "", 0));
+            Assert.True(cc.RewriteLocal(a, new CoinsContractInfo { PositionPrice = 201.5m, CoinsAmt = 30, InstrumentID = "BTCUSDT", InvestAmt = 0.6m }));
             CoinsContractInfo b = cc.GetItem(a.ID);
             Assert.Equal(3, b.Status);
             Assert.Equal(201.5m, b.PositionPrice);
             Assert.Equal(30m, b.CoinsAmt);
             Assert.Equal("BTCUSDT", b.InstrumentID);
-            Assert.Equal(8m, b.InvestAmt);
+            // the position's value in the settle coin (30 contracts of 0.001 BTC at 201.5), not the exchange's margin
+            Assert.Equal(6.045m, b.InvestAmt);
             Assert.True((DateTime.Now - b.PositionTime).TotalMinutes < 1);
             // a rule already holding keeps its open time
             BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET PositionTime='2020-01-01 00:00:00.000' WHERE ID=@p0", a.ID);
-            cc.RewriteLocal(b, new CoinsContractInfo { PositionPrice = 190, CoinsAmt = 40, InvestAmt = 40 });
+            cc.RewriteLocal(b, new CoinsContractInfo { PositionPrice = 190, CoinsAmt = 40 });
             Assert.Equal(new DateTime(2020, 1, 1), cc.GetItem(a.ID).PositionTime);
-            Assert.Equal(40m, cc.GetItem(a.ID).InvestAmt);
+            Assert.Equal(7.6m, cc.GetItem(a.ID).InvestAmt);
         }
 
         [Fact]

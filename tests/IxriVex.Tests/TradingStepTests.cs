@@ -160,8 +160,12 @@ namespace IxriVex.Tests
 
         private readonly CoinsContract contracts = new CoinsContract();
 
+        /// <summary>
+        /// A USDT-settled BTC perpetual of 0.01 BTC a contract, so that near the price 100 an amount in USDT is about as many contracts
+        /// </summary>
         private long AddContract(int openGridPosition)
         {
+            Assert.True(new CoinsPrice().Add("bac", "BTC", "PC", "BTCUSDT", 0.01m, 2, 0, "USDT", 0, "", 0));
             Assert.True(contracts.Add(new CoinsContractInfo
             {
                 ApiCode = "bac", AccountID = 2, CoinsName = "BTC", EqualCoinName = "PC", OpenType = 0, LeverageType = 10, OpenDirect = 0, KlineType = -1,
@@ -214,6 +218,26 @@ namespace IxriVex.Tests
         }
 
         [Theory]
+        [InlineData("USDT", 0.001, 100, 3, 96.93678)] // 100 / (0.001 × 32312.26) = 3.09 contracts; their value 0.001 × 3 × 32312.26
+        [InlineData("BTC", 100, 0.01, 3, 0.0092844)] // coin-settled, 100 USD a contract: 32312.26 × 0.01 / 100 = 3.23; value 100 × 3 / 32312.26
+        public void ContractOpenAmountInTheSettleCoinOrdersWholeContracts(string settleCoin, double minAmt, double openAmt, int expected, double invest)
+        {
+            Assert.True(new CoinsPrice().Add("bac", "BTC", "PC", "BTCUSDT", (decimal)minAmt, 2, 0, settleCoin, 0, "", 0));
+            Assert.True(contracts.Add(new CoinsContractInfo
+            {
+                ApiCode = "bac", AccountID = 2, CoinsName = "BTC", EqualCoinName = "PC", LeverageType = 10, KlineType = -1, OpenTimeLimit = 60, OpenPercentLimit = 1,
+                OpenAmt = (decimal)openAmt, MaxReinforceAmount = (decimal)openAmt * 10, Status = 1
+            }));
+            long id = contracts.GetList("", "", 0, "", -1)[0].ID;
+            ContractStep(id, 32640);
+            CoinsContractInfo r = ContractStep(id, 32312.26m);
+            Assert.Equal(3, r.Status);
+            Assert.Equal(expected, r.CoinsAmt);
+            Assert.Equal(invest, (double)Math.Round(r.InvestAmt, 7));
+            Assert.Equal(expected, records.GetItems(r.CurrentRecordGID).Single().TradeCoinAmt);
+        }
+
+        [Theory]
         [InlineData(0, 1)]
         [InlineData(1, -1)]
         public void GridLotClosesAloneWithProfitBySettleModel(int model, int profitSign)
@@ -222,7 +246,8 @@ namespace IxriVex.Tests
             long id = AddContract(1);
             ContractStep(id, 100);
             ContractStep(id, 98.9m);
-            Assert.Equal(96.95m, ContractStep(id, 95).PositionPrice);
+            // 10 USDT at 95 are 10.5 contracts of 0.01 BTC, rounded to 11
+            Assert.Equal(21m, ContractStep(id, 95).CoinsAmt);
             CoinsContractInfo r = ContractStep(id, 96.5m);
             Assert.Equal(3, r.Status);
             Assert.Equal(10, r.CoinsAmt);
