@@ -296,7 +296,7 @@ namespace DataProcess
         public bool RewriteLocal(CoinsContractInfo local, CoinsContractInfo remote)
         {
             return BaseProcess.ExecuteNonQuery("UPDATE CoinsContract SET PositionTime=CASE WHEN Status=3 THEN PositionTime ELSE @p0 END, Status=3, PositionPrice=@p1, CoinsAmt=@p2, InstrumentID=@p3, InvestAmt=CASE WHEN @p4>0 THEN @p4 ELSE InvestAmt END WHERE ID=@p5",
-                BaseProcess.DateTimeNow, remote.PositionPrice, remote.CoinsAmt, remote.InstrumentID, Utils.RoundDecimalDrop(RuleUtils.ContractValue(local, remote.CoinsAmt, remote.PositionPrice), 8), local.ID) > 0;
+                BaseProcess.DateTimeNow, remote.PositionPrice, remote.CoinsAmt, remote.InstrumentID, RuleUtils.PositionValue(local, remote.CoinsAmt, remote.PositionPrice), local.ID) > 0;
         }
 
         /// <summary>

@@ -277,7 +277,7 @@ namespace DataProcess
         /// <summary>
         /// 张数的价值(结算币): 币本位为 面值×张数/价格, U本位为 面值×张数×价格
         /// </summary>
-        internal static decimal ContractValue(CoinsContractInfo c, decimal amt, decimal price)
+        private static decimal ContractValue(CoinsContractInfo c, decimal amt, decimal price)
         {
             bool inverse;
             decimal face = ContractFace(c, out inverse);
@@ -295,11 +295,11 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 持仓的价值(投入金额, 结算币)
+        /// 规则的合约amt张、均价price的持仓的价值(投入金额, 结算币)
         /// </summary>
-        private static decimal PositionValue(CoinsContractInfo c)
+        internal static decimal PositionValue(CoinsContractInfo c, decimal amt, decimal price)
         {
-            return Utils.RoundDecimalDrop(ContractValue(c, c.CoinsAmt, c.PositionPrice), 8);
+            return Utils.RoundDecimalDrop(ContractValue(c, amt, price), 8);
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace DataProcess
                 bool first = c.CoinsAmt <= 0;
                 c.PositionPrice = pos != null && pos.PositionPrice > 0 ? pos.PositionPrice : (c.PositionPrice * c.CoinsAmt + price * amt) / (c.CoinsAmt + amt);
                 c.CoinsAmt = pos != null ? pos.CoinsAmt : c.CoinsAmt + amt;
-                c.InvestAmt = PositionValue(c);
+                c.InvestAmt = PositionValue(c, c.CoinsAmt, c.PositionPrice);
                 c.InstrumentID = pos != null ? pos.InstrumentID : c.InstrumentID;
                 c.HasReinforceTimes = first ? 0 : c.HasReinforceTimes + 1;
                 if (first)
@@ -484,7 +484,7 @@ namespace DataProcess
             }
             c.ProfitsAmt += profit;
             c.CoinsAmt = Math.Max(c.CoinsAmt - amt, 0);
-            c.InvestAmt = PositionValue(c);
+            c.InvestAmt = PositionValue(c, c.CoinsAmt, c.PositionPrice);
             c.LastMessage = BaseProcess.LocalizeString("平仓成交{0}张@{1}，盈亏{2}", amt, Utils.RoundDecimal(price, 8), Utils.RoundDecimal(profit, 8));
             if (c.CoinsAmt > 0)
             {
