@@ -11,14 +11,14 @@ namespace StandIn
 {
     /// <summary>
     /// A contract on a pair. Linear: Size is coin per contract, settled in the quote coin. Inverse: Size is USD per
-    /// contract (or coin per contract when CoinSized), settled in the base coin. Term is CW, NW, CQ, NQ or PC.
+    /// contract, settled in the base coin. Term is CW, NW, CQ, NQ or PC.
     /// </summary>
     public class Contract
     {
         public Pair Pair;
         public string Term, Id;
         public decimal Size, Tick;
-        public bool Inverse, CoinSized;
+        public bool Inverse;
         public DateTime Delivery;
 
         public string Settle { get { return Inverse ? Pair.Base : Pair.Quote; } }
@@ -30,7 +30,7 @@ namespace StandIn
         /// </summary>
         public decimal Value(decimal q, decimal p)
         {
-            return !Inverse ? q * Size * p : CoinSized ? q * Size : q * Size / p;
+            return !Inverse ? q * Size * p : q * Size / p;
         }
 
         /// <summary>
@@ -38,15 +38,15 @@ namespace StandIn
         /// </summary>
         public decimal Pnl(decimal q, decimal e, decimal x)
         {
-            return !Inverse ? q * Size * (x - e) : CoinSized ? q * Size * (x - e) / x : q * Size * (1 / e - 1 / x);
+            return !Inverse ? q * Size * (x - e) : q * Size * (1 / e - 1 / x);
         }
 
         /// <summary>
-        /// The entry price after adding q at p to a position of held at e (harmonic for USD-sized inverse contracts)
+        /// The entry price after adding q at p to a position of held at e (harmonic for inverse contracts)
         /// </summary>
         public decimal Average(decimal held, decimal e, decimal q, decimal p)
         {
-            decimal avg = Inverse && !CoinSized ? (held + q) / (held / e + q / p) : (held * e + q * p) / (held + q);
+            decimal avg = Inverse ? (held + q) / (held / e + q / p) : (held * e + q * p) / (held + q);
             return Math.Round(avg, Pair.PriceScale + 2);
         }
     }
@@ -96,7 +96,7 @@ namespace StandIn
         /// <summary>
         /// Contracts for each USDT pair of the market and each term; id names one (pair, term, delivery)
         /// </summary>
-        public Futures(Market market, bool inverse, bool coinSized, Func<Pair, decimal> size, Func<Pair, string, DateTime, string> id, params string[] terms)
+        public Futures(Market market, bool inverse, Func<Pair, decimal> size, Func<Pair, string, DateTime, string> id, params string[] terms)
         {
             Market = market;
             foreach (Pair p in market.Pairs.Where(x => x.Quote == "USDT"))
@@ -104,7 +104,7 @@ namespace StandIn
                 foreach (string t in terms)
                 {
                     DateTime d = Delivery(t);
-                    Contracts.Add(new Contract { Pair = p, Term = t, Delivery = d, Id = id(p, t, d), Size = size(p), Tick = Market.Unit(p.PriceScale), Inverse = inverse, CoinSized = coinSized });
+                    Contracts.Add(new Contract { Pair = p, Term = t, Delivery = d, Id = id(p, t, d), Size = size(p), Tick = Market.Unit(p.PriceScale), Inverse = inverse });
                 }
             }
         }
@@ -343,17 +343,17 @@ namespace StandIn
             Func<int, Market> m = n => new Market(seed + n, start);
             Func<Pair, decimal> usd = p => p.Base == "BTC" ? 100 : 10, coin = p => Market.Unit(p.AmountScale), okCoin = p => p.Base == "BTC" ? 0.01m : 0.1m;
             Func<Pair, string, DateTime, string> dated = (p, t, d) => p.Base + "-" + (t == "PC" ? "" : d.ToString("yyMMdd"));
-            routes["bac"] = new BinanceFutures(new Futures(m(11), false, false, coin, (p, t, d) => p.Base + p.Quote, "PC"), broker);
-            routes["okc"] = new OKExFutures(new Futures(m(12), true, false, usd, (p, t, d) => dated(p, t, d).Replace("-", "-USD-"), "CW", "NW", "CQ"));
-            routes["oku"] = new OKExFutures(new Futures(m(13), false, false, okCoin, (p, t, d) => dated(p, t, d).Replace("-", "-USDT-"), "CW", "NW", "CQ"));
-            routes["oks"] = new OKExFutures(new Futures(m(14), true, false, usd, (p, t, d) => p.Base + "-USD-SWAP", "PC"));
-            routes["okp"] = new OKExFutures(new Futures(m(15), false, false, okCoin, (p, t, d) => p.Base + "-USDT-SWAP", "PC"));
-            routes["hbc"] = new HuobiFutures(new Futures(m(16), true, false, usd, (p, t, d) => p.Base + d.ToString("yyMMdd"), "CW", "NW", "CQ", "NQ"));
-            routes["hbs"] = new HuobiFutures(new Futures(m(17), true, false, usd, (p, t, d) => p.Base + "-USD", "PC"));
-            routes["bgu"] = new BitgetFutures(new Futures(m(18), false, false, coin, (p, t, d) => p.Base + "USDT_UMCBL", "PC"));
-            routes["bgs"] = new BitgetFutures(new Futures(m(19), true, true, coin, (p, t, d) => p.Base + "USD_DMCBL", "PC"));
-            routes["bmc"] = new BitMEX(new Futures(m(20), true, false, p => 1, BitMEX.Symbol, "PC", "CQ", "NQ"));
-            routes["fmc"] = new FMex(new Futures(m(21), true, false, p => 1, (p, t, d) => p.Base + "USD_P", "PC"));
+            routes["bac"] = new BinanceFutures(new Futures(m(11), false, coin, (p, t, d) => p.Base + p.Quote, "PC"), broker);
+            routes["okc"] = new OKExFutures(new Futures(m(12), true, usd, (p, t, d) => dated(p, t, d).Replace("-", "-USD-"), "CW", "NW", "CQ"));
+            routes["oku"] = new OKExFutures(new Futures(m(13), false, okCoin, (p, t, d) => dated(p, t, d).Replace("-", "-USDT-"), "CW", "NW", "CQ"));
+            routes["oks"] = new OKExFutures(new Futures(m(14), true, usd, (p, t, d) => p.Base + "-USD-SWAP", "PC"));
+            routes["okp"] = new OKExFutures(new Futures(m(15), false, okCoin, (p, t, d) => p.Base + "-USDT-SWAP", "PC"));
+            routes["hbc"] = new HuobiFutures(new Futures(m(16), true, usd, (p, t, d) => p.Base + d.ToString("yyMMdd"), "CW", "NW", "CQ", "NQ"));
+            routes["hbs"] = new HuobiFutures(new Futures(m(17), true, usd, (p, t, d) => p.Base + "-USD", "PC"));
+            routes["bgu"] = new BitgetFutures(new Futures(m(18), false, coin, (p, t, d) => p.Base + "USDT_UMCBL", "PC"));
+            routes["bgs"] = new BitgetFutures(new Futures(m(19), true, usd, (p, t, d) => p.Base + "USD_DMCBL", "PC"));
+            routes["bmc"] = new BitMEX(new Futures(m(20), true, p => 1, BitMEX.Symbol, "PC", "CQ", "NQ"));
+            routes["fmc"] = new FMex(new Futures(m(21), true, p => 1, (p, t, d) => p.Base + "USD_P", "PC"));
         }
     }
 }

@@ -63,7 +63,7 @@ namespace IxriVex.Tests
             { "hbc", new Api { Bal = HBCUtils.GetBalanceListForAmonnt, Pos = HBCUtils.GetPositions, Orders = HBCUtils.GetOpenOrders, Cancel = HBCUtils.CancelOrder, Depth = HBCUtils.GetDepth, Term = "CQ" } },
             { "hbs", new Api { Bal = HBSUtils.GetBalanceListForAmonnt, Pos = HBSUtils.GetPositions, Orders = HBSUtils.GetOpenOrders, Cancel = HBSUtils.CancelOrder, Depth = HBSUtils.GetDepth } },
             { "bgu", new Api { Bal = BGUUtils.GetBalanceListForAmonnt, Pos = BGUUtils.GetPositions, Orders = BGUUtils.GetOpenOrders, Cancel = BGUUtils.CancelOrder, Depth = BGUUtils.GetDepth, Settle = "USDT", MinAmt = 0.0001m } },
-            { "bgs", new Api { Bal = BGSUtils.GetBalanceListForAmonnt, Pos = BGSUtils.GetPositions, Orders = BGSUtils.GetOpenOrders, Cancel = BGSUtils.CancelOrder, Depth = BGSUtils.GetDepth, MinAmt = 0.0001m } },
+            { "bgs", new Api { Bal = BGSUtils.GetBalanceListForAmonnt, Pos = BGSUtils.GetPositions, Orders = BGSUtils.GetOpenOrders, Cancel = BGSUtils.CancelOrder, Depth = BGSUtils.GetDepth } },
             { "bmc", new Api { Bal = BMCUtils.GetBalanceListForAmonnt, Pos = BMCUtils.GetPositions, Orders = BMCUtils.GetOpenOrders, Cancel = BMCUtils.CancelOrder, Depth = BMCUtils.GetDepth, MinAmt = 1 } },
             { "fmc", new Api { Bal = FMCUtils.GetBalanceListForAmonnt, Pos = FMCUtils.GetPositions, Orders = FMCUtils.GetOpenOrders, Cancel = FMCUtils.CancelOrder, Depth = FMCUtils.GetDepth, MinAmt = 1 } },
         };
@@ -235,10 +235,10 @@ namespace IxriVex.Tests
         }
 
         [Theory]
-        [InlineData("bac", "BTCUSDT", "USDT")]
-        [InlineData("bgu", "BTCUSDT_UMCBL", "USDT")]
-        [InlineData("bgs", "BTCUSD_DMCBL", "BTC")]
-        public void SymbolsAreListedAsPerpetualsWithSettleCoinAndSteps(string code, string pair, string settle)
+        [InlineData("bac", "BTCUSDT", "USDT", 0.0001)]
+        [InlineData("bgu", "BTCUSDT_UMCBL", "USDT", 0.0001)]
+        [InlineData("bgs", "BTCUSD_DMCBL", "BTC", 100)]
+        public void SymbolsAreListedAsPerpetualsWithSettleCoinAndSteps(string code, string pair, string settle, double minAmt)
         {
             CoinsPriceInfo[] list = code == "bac" ? BACUtils.GetSymbols() : code == "bgu" ? BGUUtils.GetSymbols() : BGSUtils.GetSymbols();
             CoinsPriceInfo btc = list.Single(p => p.CoinName == "BTC");
@@ -246,7 +246,7 @@ namespace IxriVex.Tests
             Assert.Equal("PC", btc.EqualCoinName);
             Assert.Equal(pair, btc.TradePair);
             Assert.Equal(settle, btc.SettleCoin);
-            Assert.Equal(0.0001m, btc.MinAmt);
+            Assert.Equal((decimal)minAmt, btc.MinAmt);
             Assert.Equal(2, btc.PricePrecision);
             Assert.Equal(1, btc.PriceStep);
             Assert.InRange(btc.ClosePrice, 25000m, 35000m);

@@ -237,6 +237,55 @@ namespace IxriVex.Tests
             Assert.Equal(expected, records.GetItems(r.CurrentRecordGID).Single().TradeCoinAmt);
         }
 
+        [Fact]
+        public void LiveCoinSettledBitGetRuleHoldsItsCoinAmountAndClosesItAll()
+        {
+            BaseProcess.IsDemoVersion = false;
+            ExchangeHttp.BaseUrls["bgs"] = "http://127.0.0.1:" + standIn.Server.Port + "/bgs";
+            try
+            {
+                string key = "bgs" + Guid.NewGuid().ToString("N").Substring(0, 10);
+                Assert.True(new CoinsAccount().Add(new CoinsAccountInfo { AccountName = "bgs", ApiCode = "bgs", ApiKey = key, ApiSecret = key + "-secret", PublicKey = key + "-pass" }));
+                // the symbol as FrmMain stores it from BGSUtils.GetSymbols
+                CoinsPriceInfo s = BGSUtils.GetSymbols().Single(x => x.CoinName == "BTC");
+                Assert.True(new CoinsPrice().Add(s.ApiCode, s.CoinName, s.EqualCoinName, s.TradePair, s.MinAmt, s.PricePrecision, s.PriceStep, s.SettleCoin, s.IndicatorsEnabled, s.QuoteDataID, s.BoardLotSize));
+                Assert.True(contracts.Add(new CoinsContractInfo
+                {
+                    ApiCode = "bgs", AccountID = 3, CoinsName = "BTC", EqualCoinName = "PC", LeverageType = 10, KlineType = -1, OpenTimeLimit = 60, OpenPercentLimit = 1,
+                    OpenAmt = 0.1m, MaxReinforceAmount = 1, MarketOrderEnabled = 1, CancelExpireLen = 10, Status = 1
+                }));
+                long id = contracts.GetList("", "", 0, "", -1)[0].ID;
+                StandIn.Futures f = ((StandIn.FuturesExchange)standIn.Server.Routes["bgs"]).F;
+                decimal price = f.Find("BTCUSD_DMCBL").Pair.Price;
+                Func<decimal, string, CoinsContractInfo> step = (at, close) =>
+                {
+                    BaseProcess.FutureMarketData["BTCPC@BGS"] = Book(at, at);
+                    RuleUtils.ProcessContract(contracts.GetEnableListByIDS(id.ToString()).Single(), close, false);
+                    CoinsContract.SaveCachedData();
+                    return contracts.GetItem(id);
+                };
+                step(price * 1.02m, "");
+                Assert.Equal(2, step(price, "").Status);
+                CoinsContractInfo r = step(price, "");
+                Assert.Equal(3, r.Status);
+                // FrmContractRiskTest.GetRealOpenAmt's count for a coin-settled contract: price × amount / MinAmt
+                Assert.Equal(Math.Round(price * 0.1m / s.MinAmt), r.CoinsAmt);
+                StandIn.Position held = f.Held(key).Single();
+                Assert.Equal(r.CoinsAmt, held.Qty);
+                Assert.InRange(held.C.Value(held.Qty, held.Entry), 0.098m, 0.102m);
+
+                Assert.Equal(4, step(price, id.ToString()).Status);
+                r = step(price, "");
+                Assert.Equal(1, r.Status);
+                Assert.Equal(0, r.CoinsAmt);
+                Assert.Empty(f.Held(key));
+            }
+            finally
+            {
+                ExchangeHttp.BaseUrls.Remove("bgs");
+            }
+        }
+
         [Theory]
         [InlineData(0, 1)]
         [InlineData(1, -1)]
