@@ -200,7 +200,7 @@ namespace DataProcess
 
         /// <summary>
         /// 持仓中: 批量平仓, 止损(亏损振幅达到止损振幅且持仓不少于止损持仓数量), 单仓套利(补仓次数达到网格开仓位后逐仓平最后一仓),
-        /// 止盈(盈利振幅达到平仓振幅后回调平仓), 补仓(不利振幅达到补仓振幅后回调, 持仓不超过最大持仓数量)
+        /// 止盈(盈利振幅达到平仓振幅后回调平仓), 补仓(不利振幅达到补仓振幅后回调, 投入金额加补仓的价值低于最大持仓)
         /// </summary>
         private static void ContractHold(CoinsContractInfo c, MarketDepth d, bool simulate, bool closeAsked)
         {
@@ -247,8 +247,10 @@ namespace DataProcess
             CoinReinforceInfo step = c.ReinforceConfig.Length == 0 && c.ReinforcePercent <= 0 ? null : GetContractReinforceLastConfig(c);
             decimal refPrice = c.ReinforceType == 0 && lots.Length > 0 ? lots[lots.Length - 1].TradePrice : c.PositionPrice;
             decimal adverse = -sign * ChangePercent(refPrice, price);
-            decimal room = ContractCount(c, c.MaxReinforceAmount, price) - c.CoinsAmt;
-            if (step == null || room <= 0 || IsStopTradeTime() || (c.LastChange == 0 && adverse < step.ReinforcePercent))
+            // 同FrmContractRiskTest: 补仓张数的价值加上已投入金额达到最大持仓, 或不足一张时不补仓
+            decimal amt = step == null ? 0 : step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.InvestAmt) * step.ReinforceRate / 100;
+            decimal count = ContractCount(c, amt, price);
+            if (step == null || count <= 0 || c.InvestAmt + PositionValue(c, count, price) >= c.MaxReinforceAmount || IsStopTradeTime() || (c.LastChange == 0 && adverse < step.ReinforcePercent))
             {
                 c.LastMessage = BaseProcess.LocalizeString("持仓中，盈亏振幅{0}%", Utils.RoundDecimal(move, 2));
                 return;
@@ -260,8 +262,7 @@ namespace DataProcess
                 c.LastMessage = BaseProcess.LocalizeString("补仓振幅{0}%，等待回调{1}%", Utils.RoundDecimal(adverse, 2), step.ReinforcePercentBack);
                 return;
             }
-            decimal amt = step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.InvestAmt) * step.ReinforceRate / 100;
-            ContractOrder(c, d, simulate, true, Math.Min(ContractCount(c, amt, price), room), 0, BaseProcess.LocalizeString("第{0}次补仓", c.HasReinforceTimes + 1));
+            ContractOrder(c, d, simulate, true, count, 0, BaseProcess.LocalizeString("第{0}次补仓", c.HasReinforceTimes + 1));
         }
 
         /// <summary>

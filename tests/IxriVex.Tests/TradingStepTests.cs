@@ -217,6 +217,23 @@ namespace IxriVex.Tests
             Assert.True(recs[4].ProfitsAmt < 0);
         }
 
+        [Fact]
+        public void ContractTopUpThatWouldReachTheMaximumPositionIsNotMade()
+        {
+            long id = AddContract(0);
+            ContractStep(id, 100);
+            ContractStep(id, 98.9m);
+            ContractStep(id, 96.5m);
+            // invested 19.54 + 10 contracts at 95.7 (9.57) stays under the maximum 30
+            CoinsContractInfo r = ContractStep(id, 95.7m);
+            Assert.Equal(30, r.CoinsAmt);
+            Assert.Equal(2, r.HasReinforceTimes);
+            // 29.11 + 11 contracts at 94.5 (10.395) would pass it: no top-up, not even a partial one
+            r = ContractStep(id, 94.5m);
+            Assert.Equal(30, r.CoinsAmt);
+            Assert.Equal(2, r.HasReinforceTimes);
+        }
+
         [Theory]
         [InlineData("USDT", 0.001, 100, 3, 96.93678)] // 100 / (0.001 × 32312.26) = 3.09 contracts; their value 0.001 × 3 × 32312.26
         [InlineData("BTC", 100, 0.01, 3, 0.0092844)] // coin-settled, 100 USD a contract: 32312.26 × 0.01 / 100 = 3.23; value 100 × 3 / 32312.26
