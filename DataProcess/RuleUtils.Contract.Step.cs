@@ -127,11 +127,11 @@ namespace DataProcess
             }
             else
             {
-                // 等待的方向: 抢反弹多单、顺势空单等下跌, 其余等上涨; 监视时长(秒)内的最高(最低)价为基准
+                // 等待的方向: 抢反弹多单、顺势空单等下跌, 其余等上涨; 监视时长(秒)内的最高(最低)价为基准(基准时间晚于时钟时, 如回测回拨时钟, 作废)
                 bool up = (c.OpenDirect == 1) == isLong;
                 if (c.LastChange == 0)
                 {
-                    if (c.CheckPointPrice <= 0 || (now - c.CheckPointTime).TotalSeconds > c.OpenTimeLimit)
+                    if (c.CheckPointPrice <= 0 || c.CheckPointTime > now || (now - c.CheckPointTime).TotalSeconds > c.OpenTimeLimit)
                     {
                         c.CheckPointPrice = price;
                         c.CheckPointTime = now;

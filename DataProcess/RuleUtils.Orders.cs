@@ -326,14 +326,14 @@ namespace DataProcess
         }
 
         /// <summary>
-        /// 交易步骤撤销一笔挂单时记下撤单请求(待处理): 下单总量、已成交量与挂单价
+        /// 交易步骤撤销一笔挂单时记下撤单请求(待处理): 下单总量、已成交量、挂单价与下单时间
         /// </summary>
         internal static void RecordCancel(CoinsRecordInfo rec, decimal totalAmt, decimal tradeAmt)
         {
             new CoinsRecordCancel().Add(new CoinsRecordCancelInfo
             {
                 ApiCode = rec.ApiCode, AccountID = rec.AccountID, RecordTitle = rec.Symbol, RecordGID = rec.RecordGID, RuleType = rec.RuleType,
-                RecordType = rec.RecordType, TotalCoinAmt = totalAmt, TradeCoinAmt = tradeAmt, TradePrice = rec.TradePrice, Status = 0, CreateTime = BaseProcess.DateTimeNow
+                RecordType = rec.RecordType, TotalCoinAmt = totalAmt, TradeCoinAmt = tradeAmt, TradePrice = rec.TradePrice, Status = 0, CreateTime = rec.CreateTime
             });
         }
 

@@ -63,7 +63,7 @@ namespace DataProcess
             {
                 return;
             }
-            if (rule.LastChange >= 0 && (rule.CheckPointPrice <= 0 || (now - rule.CheckPointTime).TotalMinutes > rule.BuyTimeLimit))
+            if (rule.LastChange >= 0 && (rule.CheckPointPrice <= 0 || rule.CheckPointTime > now || (now - rule.CheckPointTime).TotalMinutes > rule.BuyTimeLimit))
             {
                 rule.CheckPointPrice = price;
                 rule.CheckPointTime = now;

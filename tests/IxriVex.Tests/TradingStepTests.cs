@@ -218,6 +218,23 @@ namespace IxriVex.Tests
         }
 
         [Fact]
+        public void AReferencePriceStampedLaterThanTheClockIsReplaced()
+        {
+            // a backtest moves the clock back to the recorded data after the rules took the live price
+            long id = AddContract(0);
+            ContractStep(id, 100);
+            long spot = AddRule(NewRule(0, 1, 100, 0));
+            Spot(100);
+            Step(spot);
+            BaseProcess.TimeDiff = -3600 * 1000;
+            CoinsContractInfo c = ContractStep(id, 98.9m);
+            Assert.Equal(1, c.Status);
+            Assert.Equal(98.9m, c.CheckPointPrice);
+            Spot(97);
+            Assert.Equal(97m, Step(spot).CheckPointPrice);
+        }
+
+        [Fact]
         public void ContractTopUpThatWouldReachTheMaximumPositionIsNotMade()
         {
             long id = AddContract(0);
