@@ -176,11 +176,11 @@ namespace IxriVex.Tests
         }
 
         /// <summary>
-        /// One pass of FrmCoinsContract's WorkThread at a price, with the batch-close list
+        /// One pass of FrmCoinsContract's WorkThread at a price of the exchange's BTC perpetual, with the batch-close list
         /// </summary>
-        private CoinsContractInfo ContractStep(long id, decimal price, string closeIds = "")
+        private CoinsContractInfo ContractStep(long id, decimal price, string closeIds = "", string exchange = "BAC")
         {
-            BaseProcess.FutureMarketData["BTCPC@BAC"] = Book(price, price);
+            BaseProcess.FutureMarketData["BTCPC@" + exchange] = Book(price, price);
             foreach (CoinsContractInfo c in contracts.GetEnableListByIDS(id.ToString()))
             {
                 RuleUtils.ProcessContract(c, closeIds, false);
@@ -291,16 +291,9 @@ namespace IxriVex.Tests
                 long id = contracts.GetList("", "", 0, "", -1)[0].ID;
                 StandIn.Futures f = ((StandIn.FuturesExchange)standIn.Server.Routes["bgs"]).F;
                 decimal price = f.Find("BTCUSD_DMCBL").Pair.Price;
-                Func<decimal, string, CoinsContractInfo> step = (at, close) =>
-                {
-                    BaseProcess.FutureMarketData["BTCPC@BGS"] = Book(at, at);
-                    RuleUtils.ProcessContract(contracts.GetEnableListByIDS(id.ToString()).Single(), close, false);
-                    CoinsContract.SaveCachedData();
-                    return contracts.GetItem(id);
-                };
-                step(price * 1.02m, "");
-                Assert.Equal(2, step(price, "").Status);
-                CoinsContractInfo r = step(price, "");
+                ContractStep(id, price * 1.02m, "", "BGS");
+                Assert.Equal(2, ContractStep(id, price, "", "BGS").Status);
+                CoinsContractInfo r = ContractStep(id, price, "", "BGS");
                 Assert.Equal(3, r.Status);
                 // FrmContractRiskTest.GetRealOpenAmt's count for a coin-settled contract: price × amount / MinAmt
                 Assert.Equal(Math.Round(price * 0.1m / s.MinAmt), r.CoinsAmt);
@@ -308,8 +301,8 @@ namespace IxriVex.Tests
                 Assert.Equal(r.CoinsAmt, held.Qty);
                 Assert.InRange(held.C.Value(held.Qty, held.Entry), 0.098m, 0.102m);
 
-                Assert.Equal(4, step(price, id.ToString()).Status);
-                r = step(price, "");
+                Assert.Equal(4, ContractStep(id, price, id.ToString(), "BGS").Status);
+                r = ContractStep(id, price, "", "BGS");
                 Assert.Equal(1, r.Status);
                 Assert.Equal(0, r.CoinsAmt);
                 Assert.Empty(f.Held(key));
