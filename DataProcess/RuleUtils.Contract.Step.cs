@@ -250,7 +250,7 @@ namespace DataProcess
             // 同FrmContractRiskTest: 补仓张数的价值加上已投入金额达到最大持仓, 或不足一张时不补仓
             decimal amt = step == null ? 0 : step.ReinforceRate <= 0 ? c.OpenAmt : (step.ReinforceFeeType == 0 ? c.OpenAmt : c.InvestAmt) * step.ReinforceRate / 100;
             decimal count = ContractCount(c, amt, price);
-            if (step == null || count <= 0 || c.InvestAmt + PositionValue(c, count, price) >= c.MaxReinforceAmount || IsStopTradeTime() || (c.LastChange == 0 && adverse < step.ReinforcePercent))
+            if (step == null || IsStopTradeTime() || (c.LastChange == 0 && adverse < step.ReinforcePercent) || count <= 0 || c.InvestAmt + PositionValue(c, count, price) >= c.MaxReinforceAmount)
             {
                 c.LastMessage = BaseProcess.LocalizeString("持仓中，盈亏振幅{0}%", Utils.RoundDecimal(move, 2));
                 return;
