@@ -696,8 +696,8 @@ namespace IxriVex
                                         coinsContractInfo.ClosePercentBack = best.ClosePercentBack;
 
                                         coinsContractInfo.OpenAmt = firstAmt;
-                                        // In this branch MaxReinforceAmount, DropAmt and
-                                        // PreClosePositionAmt are scaled by times. The other
+                                        // MaxReinforceAmount, DropAmt, PreClosePositionAmt and
+                                        // ChangeLeverageLoss are scaled by times. The other
                                         // template values are copied unchanged.
                                         coinsContractInfo.MaxReinforceAmount = best.MaxReinforceAmount * times;
 
@@ -721,7 +721,7 @@ namespace IxriVex
                                         coinsContractInfo.StopOpen = best.StopOpen;
                                         coinsContractInfo.PreClosePositionAmt = best.PreClosePositionAmt * times;
 
-                                        coinsContractInfo.ChangeLeverageLoss = best.ChangeLeverageLoss;
+                                        coinsContractInfo.ChangeLeverageLoss = best.ChangeLeverageLoss * times;
 
                                         coinsContractInfo.EnablePreOpen = best.EnablePreOpen;
                                         coinsContractInfo.PreOpenPriceDiff = best.PreOpenPriceDiff;
@@ -780,9 +780,8 @@ namespace IxriVex
                                         coinsContractInfo.ClosePercentBack = best.ClosePercentBack;
 
                                         coinsContractInfo.OpenAmt = firstAmt;
-                                        // In this branch ChangeLeverageLoss is scaled by times as
-                                        // well, together with the three amounts scaled in the
-                                        // other branch.
+                                        // The same four amounts are scaled by times as in the
+                                        // long branch.
                                         coinsContractInfo.MaxReinforceAmount = best.MaxReinforceAmount * times;
 
                                         coinsContractInfo.ReinforceFeeType = best.ReinforceFeeType;

@@ -89,13 +89,16 @@ namespace Entity
         {
             get
             {
-                // The label set covers fewer codes than CoinsRecordInfo.RuleTypeName.
+                // Codes 0 to 8 have labels, as in CoinsRecordInfo.RuleTypeName.
                 if (_RuleType == 0) { return BaseEntity.LocalizeString("高频交易"); }
                 else if (_RuleType == 1) { return BaseEntity.LocalizeString("常规买入"); }
                 else if (_RuleType == 2) { return BaseEntity.LocalizeString("常规卖出"); }
                 else if (_RuleType == 3) { return BaseEntity.LocalizeString("对冲卖出"); }
                 else if (_RuleType == 4) { return BaseEntity.LocalizeString("对冲买入"); }
                 else if (_RuleType == 5) { return BaseEntity.LocalizeString("趋势交易"); }
+                else if (_RuleType == 6) { return BaseEntity.LocalizeString("挖矿刷单"); }
+                else if (_RuleType == 7) { return BaseEntity.LocalizeString("自动抛扫货"); }
+                else if (_RuleType == 8) { return BaseEntity.LocalizeString("高频合约"); }
                 return BaseEntity.LocalizeString("未知类型");
             }
         }
@@ -106,8 +109,6 @@ namespace Entity
         /// </summary>
         public int RecordType
         {
-            // Only 0 is a buy. Every other value, including contract codes 2 and 3, is shown as a
-            // sell.
             get { return _RecordType; }
             set { _RecordType = value; }
         }
@@ -118,8 +119,12 @@ namespace Entity
         {
             get
             {
+                // 2 and 3 are contract open and close, as in CoinsRecordInfo.RecordTypeName.
                 if (_RecordType == 0) { return BaseEntity.LocalizeString("买入"); }
-                else { return BaseEntity.LocalizeString("卖出"); }
+                else if (_RecordType == 1) { return BaseEntity.LocalizeString("卖出"); }
+                else if (_RecordType == 2) { return BaseEntity.LocalizeString("合约开仓"); }
+                else if (_RecordType == 3) { return BaseEntity.LocalizeString("合约平仓"); }
+                return BaseEntity.LocalizeString("未知");
             }
         }
         private decimal _TotalCoinAmt;
