@@ -1060,6 +1060,11 @@ namespace IxriVex
                             if (FrmCoinsContract.BackTestWorking)
                             {
                                 content = RuleUtils.GetGlobalPriceJsonContractBackTest(reqCoinPairs, FrmCoinsContract.BackTestDataFolder, FrmCoinsContract.BackTestDataIndex, ref FrmCoinsContract.BackTestStartTime);
+                                // Closed while the call ran: the clock goes back to now, as the close does.
+                                if (!FrmCoinsContract.BackTestWorking)
+                                {
+                                    BaseProcess.TimeDiff = 0;
+                                }
                             }
                             else
                             {
@@ -1319,6 +1324,11 @@ namespace IxriVex
                                 // Same as the futures path: recorded data and a BackTestStartTime
                                 // passed by ref.
                                 content = RuleUtils.GetGlobalPriceJsonBackTest(reqCoinPairs, FrmBoard.BackTestDataFolder, FrmBoard.BackTestDataIndex, ref FrmBoard.BackTestStartTime);
+                                // Closed while the call ran: the clock goes back to now, as the close does.
+                                if (!FrmBoard.BackTestWorking)
+                                {
+                                    BaseProcess.TimeDiff = 0;
+                                }
                             }
                             else
                             {

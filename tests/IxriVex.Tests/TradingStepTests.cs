@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using DataProcess;
 using Entity;
+using FuncUtility;
 using Xunit;
 
 namespace IxriVex.Tests
@@ -41,9 +42,9 @@ namespace IxriVex.Tests
             File.Delete(dbFile);
         }
 
-        private static string Book(decimal bid, decimal ask)
+        private static string Book(decimal bid, decimal ask, long stamp = 0)
         {
-            return string.Format(CultureInfo.InvariantCulture, "[0,0,[[{0},50]],[[{1},50]]]", bid, ask);
+            return string.Format(CultureInfo.InvariantCulture, "[{2},0,[[{0},50]],[[{1},50]]]", bid, ask, stamp);
         }
 
         private static void Spot(decimal price)
@@ -178,9 +179,9 @@ namespace IxriVex.Tests
         /// <summary>
         /// One pass of FrmCoinsContract's WorkThread at a price of the exchange's BTC perpetual, with the batch-close list
         /// </summary>
-        private CoinsContractInfo ContractStep(long id, decimal price, string closeIds = "", string exchange = "BAC")
+        private CoinsContractInfo ContractStep(long id, decimal price, string closeIds = "", string exchange = "BAC", long stamp = 0)
         {
-            BaseProcess.FutureMarketData["BTCPC@" + exchange] = Book(price, price);
+            BaseProcess.FutureMarketData["BTCPC@" + exchange] = Book(price, price, stamp);
             foreach (CoinsContractInfo c in contracts.GetEnableListByIDS(id.ToString()))
             {
                 RuleUtils.ProcessContract(c, closeIds, false);
@@ -232,6 +233,19 @@ namespace IxriVex.Tests
             Assert.Equal(98.9m, c.CheckPointPrice);
             Spot(97);
             Assert.Equal(97m, Step(spot).CheckPointPrice);
+        }
+
+        [Fact]
+        public void AQuoteStampedLaterThanTheClockIsNotTaken()
+        {
+            // a backtest has moved the clock to the recorded data before the recorded quotes are written
+            long id = AddContract(0);
+            BaseProcess.TimeDiff = -3600 * 1000;
+            long now = Utils.GetLong(ExchangeHttp.UnixMs()), live = now + 3600 * 1000;
+            Assert.Equal(0m, ContractStep(id, 100, stamp: live).CheckPointPrice);
+            Assert.Equal(100m, ContractStep(id, 100, stamp: now).CheckPointPrice);
+            Assert.Equal(1, ContractStep(id, 98.9m, stamp: live).Status);
+            Assert.Equal(3, ContractStep(id, 98.9m, stamp: now).Status);
         }
 
         [Fact]
