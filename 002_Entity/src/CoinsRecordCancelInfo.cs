@@ -77,8 +77,6 @@ namespace Entity
         /// </summary>
         public int RuleType
         {
-            // Only codes 0 to 5 have labels here. Codes 6 to 8, which CoinsRecordInfo names, show
-            // as unknown type.
             get { return _RuleType; }
             set { _RuleType = value; }
         }
