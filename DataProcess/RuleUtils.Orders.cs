@@ -85,8 +85,8 @@ namespace DataProcess
         #region 行情
 
         /// <summary>
-        /// 行情字典中交易对的买卖盘(键如"ETHUSDT@BA"); 没有行情, 或行情的发布时间比时钟晚一分钟以上时为null
-        /// (回测把时钟移到记录的时刻后, 记录的行情写入前字典里还是实盘行情)
+        /// 行情字典中交易对的买卖盘(键如"ETHUSDT@BA"); 没有行情, 或回测把时钟移回(TimeDiff为负)时行情的发布时间
+        /// 比时钟晚一分钟以上时为null (记录的行情写入前字典里还是实盘行情; 本机时钟慢时实盘行情照常取用)
         /// </summary>
         internal static MarketDepth GetDepth(Dictionary<string, string> dict, string apiCode, string coin, string equalCoin)
         {
@@ -104,7 +104,7 @@ namespace DataProcess
                 return null;
             }
             JArray arr = JArray.Parse(value);
-            return arr.Count < 4 || Utils.GetLong(arr[0]) > Utils.GetLong(ExchangeHttp.UnixMs()) + 60000 ? null : Depth(arr[2], arr[3]);
+            return arr.Count < 4 || (BaseProcess.TimeDiff < 0 && Utils.GetLong(arr[0]) > Utils.GetLong(ExchangeHttp.UnixMs()) + 60000) ? null : Depth(arr[2], arr[3]);
         }
 
         /// <summary>

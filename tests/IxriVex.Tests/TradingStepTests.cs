@@ -238,14 +238,15 @@ namespace IxriVex.Tests
         [Fact]
         public void AQuoteStampedLaterThanTheClockIsNotTaken()
         {
+            // a slow PC clock with no time sync: the live quotes are taken
+            long id = AddContract(0), ahead = Utils.GetLong(ExchangeHttp.UnixMs()) + 3600 * 1000;
+            Assert.Equal(100m, ContractStep(id, 100, stamp: ahead).CheckPointPrice);
+            Assert.Equal(3, ContractStep(id, 98.9m, stamp: ahead).Status);
             // a backtest has moved the clock to the recorded data before the recorded quotes are written
-            long id = AddContract(0);
             BaseProcess.TimeDiff = -3600 * 1000;
             long now = Utils.GetLong(ExchangeHttp.UnixMs()), live = now + 3600 * 1000;
-            Assert.Equal(0m, ContractStep(id, 100, stamp: live).CheckPointPrice);
-            Assert.Equal(100m, ContractStep(id, 100, stamp: now).CheckPointPrice);
-            Assert.Equal(1, ContractStep(id, 98.9m, stamp: live).Status);
-            Assert.Equal(3, ContractStep(id, 98.9m, stamp: now).Status);
+            Assert.Equal(3, ContractStep(id, 100.5m, stamp: live).Status);
+            Assert.Equal(1, ContractStep(id, 100.5m, stamp: now).Status);
         }
 
         [Fact]
