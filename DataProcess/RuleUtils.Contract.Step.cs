@@ -24,14 +24,15 @@ namespace DataProcess
             {
                 return;
             }
-            MarketDepth d = GetDepth(BaseProcess.FutureMarketData, contract.ApiCode, contract.CoinsName, contract.EqualCoinName);
+            DateTime now = BaseProcess.DateTimeNow;
+            MarketDepth d = GetDepth(BaseProcess.FutureMarketData, contract.ApiCode, contract.CoinsName, contract.EqualCoinName, now);
             if (d == null)
             {
                 contract.LastMessage = BaseProcess.LocalizeString("等待行情数据");
                 return;
             }
             contract.CurrentPrice = d.Last;
-            contract.CurrentPriceTime = BaseProcess.DateTimeNow;
+            contract.CurrentPriceTime = now;
             bool simulate = BaseProcess.IsDemoVersion || isBackTest;
             bool closeAsked = ("," + (closeIds ?? "").Replace(" ", "") + ",").Contains("," + contract.ID + ",");
             switch (contract.Status)
@@ -43,7 +44,7 @@ namespace DataProcess
                     }
                     else
                     {
-                        ContractWaitOpen(contract, d, simulate);
+                        ContractWaitOpen(contract, d, simulate, now);
                     }
                     break;
                 case 2:
@@ -85,9 +86,8 @@ namespace DataProcess
         /// 待开仓: 禁止交易时段、禁止开仓时间(止损后或回测开始前)、交割前N分钟、趋势约束(价格相对K线均线)均不开仓;
         /// 开仓方式0抢反弹(多单等下跌后反弹, 空单等上涨后回落), 1顺势单(反之), 2趋势单(按技术指标建议)
         /// </summary>
-        private static void ContractWaitOpen(CoinsContractInfo c, MarketDepth d, bool simulate)
+        private static void ContractWaitOpen(CoinsContractInfo c, MarketDepth d, bool simulate, DateTime now)
         {
-            DateTime now = BaseProcess.DateTimeNow;
             bool isLong = c.OpenType == 0;
             decimal price = c.CurrentPrice;
             if (IsStopTradeTime() || now < c.ForbiddenEndTime)

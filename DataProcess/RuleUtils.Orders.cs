@@ -86,9 +86,9 @@ namespace DataProcess
 
         /// <summary>
         /// 行情字典中交易对的买卖盘(键如"ETHUSDT@BA"); 没有行情, 或回测把时钟移回(TimeDiff为负)时行情的发布时间
-        /// 比时钟晚一分钟以上时为null (记录的行情写入前字典里还是实盘行情; 本机时钟慢时实盘行情照常取用)
+        /// 比这一步的时钟now晚一分钟以上时为null (记录的行情写入前字典里还是实盘行情; 本机时钟慢时实盘行情照常取用)
         /// </summary>
-        internal static MarketDepth GetDepth(Dictionary<string, string> dict, string apiCode, string coin, string equalCoin)
+        internal static MarketDepth GetDepth(Dictionary<string, string> dict, string apiCode, string coin, string equalCoin, DateTime now)
         {
             string value;
             string key = ((coin ?? "") + (equalCoin ?? "")).ToUpper() + "@" + (apiCode ?? "").ToUpper();
@@ -104,7 +104,7 @@ namespace DataProcess
                 return null;
             }
             JArray arr = JArray.Parse(value);
-            return arr.Count < 4 || (BaseProcess.TimeDiff < 0 && Utils.GetLong(arr[0]) > Utils.GetLong(ExchangeHttp.UnixMs()) + 60000) ? null : Depth(arr[2], arr[3]);
+            return arr.Count < 4 || (BaseProcess.TimeDiff < 0 && Utils.GetLong(arr[0]) > now.ToUniversalTime().Unix_TimeStamp() * 1000 + 60000) ? null : Depth(arr[2], arr[3]);
         }
 
         /// <summary>
@@ -137,13 +137,13 @@ namespace DataProcess
         /// <summary>
         /// 计价币的USDT价格(计价币为USDT时为1, 没有行情时为0)
         /// </summary>
-        internal static decimal EqualCoinUsdtPrice(string apiCode, string equalCoin)
+        internal static decimal EqualCoinUsdtPrice(string apiCode, string equalCoin, DateTime now)
         {
             if ((equalCoin ?? "").ToUpper() == "USDT")
             {
                 return 1;
             }
-            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, apiCode, equalCoin, "USDT");
+            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, apiCode, equalCoin, "USDT", now);
             return d == null ? 0 : d.Last;
         }
 

@@ -23,16 +23,16 @@ namespace DataProcess
         /// </summary>
         public static void ProcessRule(CoinsRuleInfo rule)
         {
-            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName);
+            DateTime now = BaseProcess.DateTimeNow;
+            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName, now);
             if (d == null)
             {
                 rule.LastMessage = BaseProcess.LocalizeString("等待行情数据");
                 return;
             }
-            DateTime now = BaseProcess.DateTimeNow;
             rule.CurrentPrice = d.Last;
             rule.CurrentPriceTime = now;
-            rule.EQCurrentPrice = EqualCoinUsdtPrice(rule.ApiCode, rule.EqualCoinName);
+            rule.EQCurrentPrice = EqualCoinUsdtPrice(rule.ApiCode, rule.EqualCoinName, now);
             switch (rule.Status)
             {
                 case 1:
@@ -422,14 +422,15 @@ namespace DataProcess
         /// </summary>
         public static void ProcessRuleNormal(CoinsRuleInfo rule)
         {
-            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName);
+            DateTime now = BaseProcess.DateTimeNow;
+            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName, now);
             if (d == null)
             {
                 rule.LastMessage = BaseProcess.LocalizeString("等待行情数据");
                 return;
             }
             rule.CurrentPrice = d.Last;
-            rule.CurrentPriceTime = BaseProcess.DateTimeNow;
+            rule.CurrentPriceTime = now;
             bool isBuy = rule.RuleType == 1;
             string msg = "";
             if ((isBuy && rule.Status == 1) || (!isBuy && rule.Status == 3))

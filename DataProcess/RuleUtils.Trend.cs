@@ -34,7 +34,7 @@ namespace DataProcess
                 }
                 return;
             }
-            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName);
+            MarketDepth d = GetDepth(BaseProcess.SpotMarketData, rule.ApiCode, rule.CoinsName, rule.EqualCoinName, now);
             if (d == null)
             {
                 rule.LastMessage = BaseProcess.LocalizeString("等待行情数据");

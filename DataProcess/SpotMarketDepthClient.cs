@@ -89,7 +89,7 @@ namespace DataProcess
 
         /// <summary>
         /// 轮询market的键(交易对@平台编码), 交易对经CoinsPrice分为币种与计价币(合约为周期); 只更新仍在字典中的键.
-        /// 停止(StatusCode不为1)、重新启动(gen已旧)或出错时结束
+        /// 停止(StatusCode不为1)、重新启动(gen已旧)或出错时结束, 这时进行中的一轮也不再写入
         /// </summary>
         private void Poll(Dictionary<string, string> market, int gen)
         {
@@ -118,7 +118,7 @@ namespace DataProcess
                             long now = Utils.GetLong(ExchangeHttp.UnixMs());
                             lock (market)
                             {
-                                if (market.ContainsKey(key))
+                                if (StatusCode == 1 && gen == generation && market.ContainsKey(key))
                                 {
                                     market[key] = "[" + now + "," + (now - now % 86400000L) + "," + bids + "," + asks + "]";
                                 }

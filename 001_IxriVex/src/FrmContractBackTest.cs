@@ -105,11 +105,14 @@ namespace IxriVex
             // Prevents a second run from resetting strategies while the first is in progress.
             if (Working) { return; }
             Working = true;
+            // The picker holds local time, so it is converted to UTC before the timestamp is
+            // taken. It is set before BackTestWorking, so no data call runs on the last run's.
+            FrmCoinsContract.BackTestStartTime = dtpStartTime.Value.ToUniversalTime().Unix_TimeStamp();
             FrmCoinsContract.BackTestWorking = true;
             CoinsContract coinMgr = new CoinsContract();
             var coinList = coinMgr.GetEnableList();
-            // Every enabled strategy is reset and given the chosen start time before the start
-            // time is published and the worker threads begin.
+            // Every enabled strategy is reset and given the chosen start time before the worker
+            // threads begin.
             for (int i = 0; i < coinList.Length; i ++)
             {
                 coinMgr.Reset(coinList[i].ID, 0);
@@ -120,9 +123,6 @@ namespace IxriVex
             btnTestStart.Text = "回测中...勿关闭本窗口";
             btnTestStart.Enabled = false;
             btnSelectFolder.Enabled = false;
-            // The picker holds local time, so it is converted to UTC before the timestamp is
-            // taken.
-            FrmCoinsContract.BackTestStartTime = dtpStartTime.Value.ToUniversalTime().Unix_TimeStamp();
 
             // Background threads do not keep the process alive after the UI exits.
             Thread dataWatch = new Thread(new ThreadStart(WorkStatusThread));

@@ -1059,6 +1059,9 @@ namespace IxriVex
                             // can move it forward.
                             if (FrmCoinsContract.BackTestWorking)
                             {
+                                // The depth client would write live depth under the moved clock; the other
+                                // branch starts it again after the close.
+                                FutureMarketDepthClient.StatusCode = 0;
                                 content = RuleUtils.GetGlobalPriceJsonContractBackTest(reqCoinPairs, FrmCoinsContract.BackTestDataFolder, FrmCoinsContract.BackTestDataIndex, ref FrmCoinsContract.BackTestStartTime);
                                 // Closed while the call ran: the clock goes back to now, as the close does.
                                 if (!FrmCoinsContract.BackTestWorking)
@@ -1321,8 +1324,9 @@ namespace IxriVex
                             string content = "";
                             if(FrmBoard.BackTestWorking)
                             {
-                                // Same as the futures path: recorded data and a BackTestStartTime
-                                // passed by ref.
+                                // Same as the futures path: the depth client stopped, recorded data and a
+                                // BackTestStartTime passed by ref.
+                                SpotMarketDepthClient.StatusCode = 0;
                                 content = RuleUtils.GetGlobalPriceJsonBackTest(reqCoinPairs, FrmBoard.BackTestDataFolder, FrmBoard.BackTestDataIndex, ref FrmBoard.BackTestStartTime);
                                 // Closed while the call ran: the clock goes back to now, as the close does.
                                 if (!FrmBoard.BackTestWorking)

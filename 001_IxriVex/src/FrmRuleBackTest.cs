@@ -99,6 +99,9 @@ namespace IxriVex
 				return;
 			}
 			this.Working = true;
+			// The picker shows local time, so it is converted to UTC before the Unix timestamp is
+			// taken. It is set before BackTestWorking, so no data call runs on the last run's.
+			FrmBoard.BackTestStartTime = Utils.Unix_TimeStamp(this.dtpStartTime.Value.ToUniversalTime());
 			FrmBoard.BackTestWorking = true;
 			CoinsRule coinsRule = new CoinsRule();
 			CoinsRuleInfo[] enableList = coinsRule.GetEnableList();
@@ -111,9 +114,6 @@ namespace IxriVex
 			this.btnTestStart.Text = "回测中...勿关闭本窗口";
 			this.btnTestStart.Enabled = false;
 			this.btnSelectFolder.Enabled = false;
-			// The picker shows local time, so it is converted to UTC before the Unix timestamp is
-			// taken.
-			FrmBoard.BackTestStartTime = Utils.Unix_TimeStamp(this.dtpStartTime.Value.ToUniversalTime());
 			new Thread(new ThreadStart(this.WorkStatusThread))
 			{
 				// As a background thread, it does not keep the process alive after the form

@@ -279,6 +279,15 @@ namespace IxriVex.Tests
                     Assert.Equal(20, v[2].Count());
                     Assert.True((decimal)v[2][0][0] < (decimal)v[3][0][0] && (long)v[0] - (long)v[1] < 86400000L);
                 }
+                // stopped (as a backtest start does) while a pass waits on the exchange: that pass writes nothing
+                lock (Server.Routes["ba"].Market)
+                {
+                    Thread.Sleep(1500);
+                    SpotMarketDepthClient.StatusCode = 0;
+                    BaseProcess.SpotMarketData["BTCUSDT@BA"] = "[]";
+                }
+                Thread.Sleep(500);
+                Assert.Equal("[]", BaseProcess.SpotMarketData["BTCUSDT@BA"]);
             }
             finally
             {
