@@ -213,10 +213,23 @@ namespace IxriVex
         {
             // Rows must be added on the UI thread. Invoke blocks the worker until the row is
             // added.
+            if (this.IsDisposed || this.Disposing)
+            {
+                return;
+            }
             if (this.InvokeRequired)
             {
                 AddRowsCallBack d = new AddRowsCallBack(AddRows);
-                Invoke(d, new object[] { GridIndex, BuyAmt, BuyPrice, BuyFee, TotalFee, AvgPrice });
+                try
+                {
+                    Invoke(d, new object[] { GridIndex, BuyAmt, BuyPrice, BuyFee, TotalFee, AvgPrice });
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
             else
             {

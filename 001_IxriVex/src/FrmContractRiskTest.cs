@@ -115,7 +115,13 @@ namespace IxriVex
             {
                 ClearDataGridCallBack d =
                     new ClearDataGridCallBack(ClearDataGrid);
-                this.Invoke(d, new object[] { });
+                try
+                {
+                    this.Invoke(d, new object[] { });
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
             dgvList.Rows.Clear();
@@ -129,7 +135,13 @@ namespace IxriVex
             {
                 AddRowsCallBack d =
                     new AddRowsCallBack(AddRows);
-                this.Invoke(d, new object[] { GridIndex, OpenPrice, OpenAmt, PercentScale, HoldAmt, HoldPrice });
+                try
+                {
+                    this.Invoke(d, new object[] { GridIndex, OpenPrice, OpenAmt, PercentScale, HoldAmt, HoldPrice });
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
             // Loss is the entry price's distance from the average, multiplied by leverage.
