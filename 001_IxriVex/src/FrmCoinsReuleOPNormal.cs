@@ -286,7 +286,7 @@ namespace IxriVex
                 txtBuyAmt.Focus();
                 return;
             }
-            // CurrentBalance comes from the last finished background read and is 0 until a read
+            // CurrentBalance comes from the background read for the current selection and is 0 until that read
             // succeeds, so this check rejects any positive order while the balance is loading or
             // after the read fails.
             if (cri.RuleType == 1)
@@ -361,11 +361,13 @@ namespace IxriVex
         }
 
         decimal CurrentBalance = 0;
+        int BalanceRequestNo = 0;
         private void UpdateBalance()
         {
             // The balance is cleared here on the UI thread before the read starts, so it stays 0
             // until that read reports a balance.
             CurrentBalance = 0;
+            BalanceRequestNo++;
             CoinsApiInfo Api = (CoinsApiInfo)cboApiCode.SelectedItem;
             CoinsAccountInfo Account = (CoinsAccountInfo)cboAccount.SelectedItem;
             KeyvalueInfo rule_type = (KeyvalueInfo)cboRuleType.SelectedItem;
@@ -377,8 +379,8 @@ namespace IxriVex
                 if (txtSymbol.Tag != null)
                     cp = (CoinsPriceInfo)(txtSymbol.Tag);
                 // UpdateBalanceThr reads this array by position: exchange, account ID, coin, quote
-                // coin, rule type.
-                string[] ParamArr = new string[] { Api.ApiCode, Account.ID.ToString(), cp.CoinName, cp.EqualCoinName,rule_type.TypeValue.ToString()};
+                // coin, rule type, request number.
+                string[] ParamArr = new string[] { Api.ApiCode, Account.ID.ToString(), cp.CoinName, cp.EqualCoinName,rule_type.TypeValue.ToString(), BalanceRequestNo.ToString()};
                 Thread t = new Thread(UpdateBalanceThr);
                 t.IsBackground = true;
                 t.Start(ParamArr);
@@ -392,6 +394,7 @@ namespace IxriVex
             string CoinName = Utils.SafeString(ParamArr[2]);
             string EqualCoinName = Utils.SafeString(ParamArr[3]);
             string BalanceType = Utils.SafeString(ParamArr[4]);
+            int RequestNo = int.Parse(ParamArr[5]);
 
             // A rule type of "2" checks the coin being sold. Any other value checks the quote coin
             // spent on buying.
@@ -429,17 +432,34 @@ namespace IxriVex
                 CoinsBalanceInfo Balance = RuleUtils.GetBalance(Account, GetBalanceSymbol, ref ErrorMsg);
                 if (ErrorMsg == "")
                 {
-                    // This is written from the background thread and read by btnSave_Click on the
-                    // UI thread.
-                    CurrentBalance = Balance.FreeBalance;
-                    UpdateBalanceNotice(BaseProcess.LocalizeString("{0}可用：{1}", GetBalanceSymbol, Balance.FreeBalance),
+                    // This is applied on the UI thread, and only if no newer read has started.
+                    ApplyBalance(RequestNo, true, Balance.FreeBalance, BaseProcess.LocalizeString("{0}可用：{1}", GetBalanceSymbol, Balance.FreeBalance),
                       BaseProcess.LocalizeString("{0}冻结：{1}", GetBalanceSymbol, Balance.LockedBalance));
                 }
                 else
                 {
-                    UpdateBalanceNotice(BaseProcess.LocalizeString("{0}可用：{1}", GetBalanceSymbol, ErrorMsg),
+                    ApplyBalance(RequestNo, false, 0, BaseProcess.LocalizeString("{0}可用：{1}", GetBalanceSymbol, ErrorMsg),
                         BaseProcess.LocalizeString("{0}冻结：{1}", GetBalanceSymbol, ErrorMsg));
                 }
+            }
+        }
+        private void ApplyBalance(int RequestNo, bool HasBalance, decimal Balance, string FreeBalanceStr, string LockedBalanceStr)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke((MethodInvoker)delegate { ApplyBalance(RequestNo, HasBalance, Balance, FreeBalanceStr, LockedBalanceStr); });
+                    return;
+                }
+                if (RequestNo != BalanceRequestNo)
+                    return;
+                if (HasBalance)
+                    CurrentBalance = Balance;
+                UpdateBalanceNotice(FreeBalanceStr, LockedBalanceStr);
+            }
+            catch
+            {
             }
         }
         private delegate void UpdateBalanceNoticeCallBack(string FreeBalanceStr, string LockedBalanceStr);
