@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using FuncUtility;
 using ControlLibs;
@@ -909,12 +910,12 @@ namespace IxriVex
                         // first field is the raw value from the hidden column, not the localized
                         // name.
                         ReinforceConfigJson = ReinforceConfigJson + this.dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sDropMax"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sDropMin"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sDropBack"].Value.ToString() + ",";
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sDropMax"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sDropMin"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sDropBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
                     // The loop runs at least once here and appends a comma after every row, so
                     // exactly one trailing comma is dropped.

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Windows.Forms;
 using Entity;
 using DataProcess;
@@ -499,9 +500,9 @@ namespace IxriVex
                     // localized text.
                     tmpSRJsonS = tmpSRJsonS +
                         dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                 }
                 // Every row appends a trailing comma, and the row count is already known to be
                 // above zero here, so this always removes exactly one comma.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -499,9 +500,9 @@ namespace IxriVex
                     for (int i = 0; i < dgvSRList.Rows.Count; i++)
                     {
                         cSR += dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
                     // The trailing comma is removed so the string ends on the last row's values.
                     if (cSR.EndsWith(","))
@@ -1005,9 +1006,9 @@ namespace IxriVex
                     for (int i = 0; i < dgvSRList.Rows.Count; i++)
                     {
                         cSR += dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                            + dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
                     if (cSR.EndsWith(","))
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using DataProcess;
 using FuncUtility;
@@ -541,7 +542,7 @@ namespace IxriVex
                 string srconfig = "";
                 for (int i = 0; i < dgvSRList.Rows.Count; i++)
                 {
-                    srconfig += (dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" + dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":" + dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":" + dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString()+",");
+                    srconfig += (dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture)+",");
                 }
 
                 // Drops the comma left by the last row. The grid has at least one row here, so the

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Windows.Forms;
 using Entity;
@@ -489,9 +490,9 @@ namespace IxriVex
                     {
                         strSROPs = strSROPs
                             + this.dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
                     // The loop adds a comma after every row, so with at least one row the string
                     // always ends in one. This strips it.
@@ -884,9 +885,9 @@ namespace IxriVex
                     {
                         strSROPs = strSROPs
                             + this.dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                            + this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                            + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
                     if (strSROPs.EndsWith(","))
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
@@ -332,9 +333,9 @@ namespace IxriVex
                 for (int i = 0; i < dgvSRList.Rows.Count; i++)
                 {
                     strSRConfig += dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString()
-                        + ":" + dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString()
-                        + ":" + dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString()
-                        + ":" + dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString()
+                        + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture)
+                        + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture)
+                        + ":" + Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture)
                         + ",";
                 }
                 if (strSRConfig.EndsWith(","))

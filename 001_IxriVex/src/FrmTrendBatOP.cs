@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Globalization;
 using System.Windows.Forms;
 
 using FuncUtility;
@@ -384,9 +385,9 @@ namespace IxriVex
                 for (int i = 0; i < dgvSRList.Rows.Count; i++)
                 {
                     sReinforceConfig += dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":";
-                    sReinforceConfig += dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":";
-                    sReinforceConfig += dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":";
-                    sReinforceConfig += dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                    sReinforceConfig += Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":";
+                    sReinforceConfig += Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":";
+                    sReinforceConfig += Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                 }
                 // The loop leaves one trailing comma, which is removed here. At least one row is
                 // guaranteed by the earlier check, so the string is never empty.

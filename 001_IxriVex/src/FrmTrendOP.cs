@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 using ControlLibs;
@@ -440,9 +441,9 @@ namespace IxriVex
                     // These cell names must match the column Name values set in the designer, or
                     // the lookup fails.
                     reinforceConfig += this.dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":"
-                        + this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":"
-                        + this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":"
-                        + this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                        + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":"
+                        + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":"
+                        + Convert.ToString(this.dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                 }
                 if (reinforceConfig.EndsWith(","))
                 {

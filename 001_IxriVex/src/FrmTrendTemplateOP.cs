@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using System.Globalization;
 using System.Windows.Forms;
 using ControlLibs;
 using DataProcess;
@@ -787,9 +788,9 @@ namespace IxriVex
                     {
                         json = json + 
                             dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" +
-                            dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":" +
-                            dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":" +
-                            dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ",";
+                            Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":" +
+                            Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":" +
+                            Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ",";
                     }
 
                     // Drops the comma left after the last group. The grid is non-empty here, so

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -918,12 +919,12 @@ namespace IxriVex
                     // "0:1.5:2:0.3:0:0:0,1:2:3:0.5:0:0:0".
                     sReinforceConfigJson = sReinforceConfigJson +
                         dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropMax"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropMin"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropBack"].Value.ToString() + ",";
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropMax"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropMin"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropBack"].Value, CultureInfo.InvariantCulture) + ",";
                 }
                 // Every row adds a trailing comma, so the last one is cut off. The row-count check
                 // above means the string is never empty here.
@@ -1143,12 +1144,12 @@ namespace IxriVex
                 {
                     sReinforceConfigJson = sReinforceConfigJson +
                         dgvSRList.Rows[i].Cells["ReinforceFeeTypeValue"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforceRate"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercent"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropMax"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropMin"].Value.ToString() + ":" +
-                        dgvSRList.Rows[i].Cells["sDropBack"].Value.ToString() + ",";
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforceRate"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercent"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sReinforcePercentBack"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropMax"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropMin"].Value, CultureInfo.InvariantCulture) + ":" +
+                        Convert.ToString(dgvSRList.Rows[i].Cells["sDropBack"].Value, CultureInfo.InvariantCulture) + ",";
                 }
                 if (sReinforceConfigJson.EndsWith(","))
                 {

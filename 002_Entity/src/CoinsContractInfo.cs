@@ -601,18 +601,18 @@ namespace Entity
                             CoinReinforceInfo reinforceInfo = new CoinReinforceInfo();
                             // Convert throws FormatException on a non-numeric part, so one
                             // malformed entry makes the whole property throw rather than being
-                            // skipped. Decimal parsing follows the current culture.
+                            // skipped. Decimals are read with a point, whatever the culture.
                             reinforceInfo.ReinforceFeeType = Convert.ToInt32(itemArr[0]);
-                            reinforceInfo.ReinforceRate = Convert.ToDecimal(itemArr[1]);
-                            reinforceInfo.ReinforcePercent = Convert.ToDecimal(itemArr[2]);
-                            reinforceInfo.ReinforcePercentBack = Convert.ToDecimal(itemArr[3]);
+                            reinforceInfo.ReinforceRate = Convert.ToDecimal(itemArr[1], System.Globalization.CultureInfo.InvariantCulture);
+                            reinforceInfo.ReinforcePercent = Convert.ToDecimal(itemArr[2], System.Globalization.CultureInfo.InvariantCulture);
+                            reinforceInfo.ReinforcePercentBack = Convert.ToDecimal(itemArr[3], System.Globalization.CultureInfo.InvariantCulture);
                             // Entries with five or six parts keep only the first four values. The
                             // Drop fields stay at their defaults unless all three are present.
                             if (itemArr.Length >= 7)
                             {
-                                reinforceInfo.DropMax = Convert.ToDecimal(itemArr[4]);
-                                reinforceInfo.DropMin = Convert.ToDecimal(itemArr[5]);
-                                reinforceInfo.DropBack = Convert.ToDecimal(itemArr[6]);
+                                reinforceInfo.DropMax = Convert.ToDecimal(itemArr[4], System.Globalization.CultureInfo.InvariantCulture);
+                                reinforceInfo.DropMin = Convert.ToDecimal(itemArr[5], System.Globalization.CultureInfo.InvariantCulture);
+                                reinforceInfo.DropBack = Convert.ToDecimal(itemArr[6], System.Globalization.CultureInfo.InvariantCulture);
                             }
                             configList.Add(reinforceInfo);
                         }

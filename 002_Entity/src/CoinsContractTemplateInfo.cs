@@ -256,16 +256,16 @@ namespace Entity
                         {
                             CoinReinforceInfo reinforceInfo = new CoinReinforceInfo();
                             reinforceInfo.ReinforceFeeType = Convert.ToInt32(itemArr[0]);
-                            reinforceInfo.ReinforceRate = Convert.ToDecimal(itemArr[1]);
-                            reinforceInfo.ReinforcePercent = Convert.ToDecimal(itemArr[2]);
-                            reinforceInfo.ReinforcePercentBack = Convert.ToDecimal(itemArr[3]);
+                            reinforceInfo.ReinforceRate = Convert.ToDecimal(itemArr[1], System.Globalization.CultureInfo.InvariantCulture);
+                            reinforceInfo.ReinforcePercent = Convert.ToDecimal(itemArr[2], System.Globalization.CultureInfo.InvariantCulture);
+                            reinforceInfo.ReinforcePercentBack = Convert.ToDecimal(itemArr[3], System.Globalization.CultureInfo.InvariantCulture);
                             // The Drop values are read only when all three extra parts are
                             // present. Otherwise they keep their defaults.
                             if (itemArr.Length >= 7)
                             {
-                                reinforceInfo.DropMax = Convert.ToDecimal(itemArr[4]);
-                                reinforceInfo.DropMin = Convert.ToDecimal(itemArr[5]);
-                                reinforceInfo.DropBack = Convert.ToDecimal(itemArr[6]);
+                                reinforceInfo.DropMax = Convert.ToDecimal(itemArr[4], System.Globalization.CultureInfo.InvariantCulture);
+                                reinforceInfo.DropMin = Convert.ToDecimal(itemArr[5], System.Globalization.CultureInfo.InvariantCulture);
+                                reinforceInfo.DropBack = Convert.ToDecimal(itemArr[6], System.Globalization.CultureInfo.InvariantCulture);
                             }
                             configList.Add(reinforceInfo);
                         }

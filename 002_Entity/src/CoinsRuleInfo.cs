@@ -835,9 +835,9 @@ namespace Entity
                         {
                             CoinReinforceInfo info = new CoinReinforceInfo();
                             info.ReinforceFeeType = System.Convert.ToInt32(configStr[0]);
-                            info.ReinforceRate = System.Convert.ToDecimal(configStr[1]);
-                            info.ReinforcePercent = System.Convert.ToDecimal(configStr[2]);
-                            info.ReinforcePercentBack = System.Convert.ToDecimal(configStr[3]);
+                            info.ReinforceRate = System.Convert.ToDecimal(configStr[1], System.Globalization.CultureInfo.InvariantCulture);
+                            info.ReinforcePercent = System.Convert.ToDecimal(configStr[2], System.Globalization.CultureInfo.InvariantCulture);
+                            info.ReinforcePercentBack = System.Convert.ToDecimal(configStr[3], System.Globalization.CultureInfo.InvariantCulture);
 
                             list.Add(info);
                         }

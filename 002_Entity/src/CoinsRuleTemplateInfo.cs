@@ -430,13 +430,12 @@ namespace Entity
                         if (configStr.Length >= 4)
                         {
                             CoinReinforceInfo info = new CoinReinforceInfo();
-                            // Convert uses the current culture, so a decimal comma in a locale
-                            // such as de-DE changes how "3.5" is parsed; a malformed number throws
-                            // and fails the whole getter.
+                            // Decimals are read with a point in every culture, as the forms write
+                            // them; a malformed number throws and fails the whole getter.
                             info.ReinforceFeeType = System.Convert.ToInt32(configStr[0]);
-                            info.ReinforceRate = System.Convert.ToDecimal(configStr[1]);
-                            info.ReinforcePercent = System.Convert.ToDecimal(configStr[2]);
-                            info.ReinforcePercentBack = System.Convert.ToDecimal(configStr[3]);
+                            info.ReinforceRate = System.Convert.ToDecimal(configStr[1], System.Globalization.CultureInfo.InvariantCulture);
+                            info.ReinforcePercent = System.Convert.ToDecimal(configStr[2], System.Globalization.CultureInfo.InvariantCulture);
+                            info.ReinforcePercentBack = System.Convert.ToDecimal(configStr[3], System.Globalization.CultureInfo.InvariantCulture);
 
                             list.Add(info);
                         }

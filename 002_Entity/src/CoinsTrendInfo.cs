@@ -284,11 +284,10 @@ namespace Entity
                     }
                     CoinReinforceInfo tmpCoinReinforceInfo = new CoinReinforceInfo();
                     tmpCoinReinforceInfo.ReinforceFeeType = Convert.ToInt32(tmpArr[0]);
-                    // Convert.ToDecimal follows the current culture, so decimal separators in the
-                    // stored text must match that culture.
-                    tmpCoinReinforceInfo.ReinforceRate = Convert.ToDecimal(tmpArr[1]);
-                    tmpCoinReinforceInfo.ReinforcePercent = Convert.ToDecimal(tmpArr[2]);
-                    tmpCoinReinforceInfo.ReinforcePercentBack = Convert.ToDecimal(tmpArr[3]);
+                    // Decimals are read with a point in every culture, as the forms write them.
+                    tmpCoinReinforceInfo.ReinforceRate = Convert.ToDecimal(tmpArr[1], System.Globalization.CultureInfo.InvariantCulture);
+                    tmpCoinReinforceInfo.ReinforcePercent = Convert.ToDecimal(tmpArr[2], System.Globalization.CultureInfo.InvariantCulture);
+                    tmpCoinReinforceInfo.ReinforcePercentBack = Convert.ToDecimal(tmpArr[3], System.Globalization.CultureInfo.InvariantCulture);
                     tmpArrayList.Add(tmpCoinReinforceInfo);
                 }
                 // Steps keep the order they have in the string. With an empty or all-blank string
@@ -404,9 +403,9 @@ namespace Entity
                     }
                     CoinReinforceInfo tmpCoinReinforceInfo = new CoinReinforceInfo();
                     tmpCoinReinforceInfo.ReinforceFeeType = Convert.ToInt32(tmpArr[0]);
-                    tmpCoinReinforceInfo.ReinforceRate = Convert.ToDecimal(tmpArr[1]);
-                    tmpCoinReinforceInfo.ReinforcePercent = Convert.ToDecimal(tmpArr[2]);
-                    tmpCoinReinforceInfo.ReinforcePercentBack = Convert.ToDecimal(tmpArr[3]);
+                    tmpCoinReinforceInfo.ReinforceRate = Convert.ToDecimal(tmpArr[1], System.Globalization.CultureInfo.InvariantCulture);
+                    tmpCoinReinforceInfo.ReinforcePercent = Convert.ToDecimal(tmpArr[2], System.Globalization.CultureInfo.InvariantCulture);
+                    tmpCoinReinforceInfo.ReinforcePercentBack = Convert.ToDecimal(tmpArr[3], System.Globalization.CultureInfo.InvariantCulture);
                     tmpArrayList.Add(tmpCoinReinforceInfo);
                 }
                 return (CoinReinforceInfo[])tmpArrayList.ToArray(typeof(CoinReinforceInfo));

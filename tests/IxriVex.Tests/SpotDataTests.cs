@@ -343,6 +343,25 @@ namespace IxriVex.Tests
         }
 
         [Fact]
+        public void StepListsReadPointDecimalsInACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // "feeType:rate:percent:percentBack", as the rule forms write a step list
+                CoinsRuleInfo r = new CoinsRuleInfo();
+                r.ReinforceConfigJson = "0:1.5:2:0.5";
+                CoinReinforceInfo step = Assert.Single(r.ReinforceConfig);
+                Assert.Equal(new[] { 1.5m, 2m, 0.5m }, new[] { step.ReinforceRate, step.ReinforcePercent, step.ReinforcePercentBack });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TemplatesAddListEditDelete()
         {
             CoinsRuleTemplate templates = new CoinsRuleTemplate();
