@@ -120,6 +120,7 @@ namespace IxriVex
             }
 
             coinMgr.ClearProfitTotal();
+            hashreport.Clear();
             btnTestStart.Text = "回测中...勿关闭本窗口";
             btnTestStart.Enabled = false;
             btnSelectFolder.Enabled = false;
