@@ -1039,10 +1039,10 @@ namespace IxriVex
                                     string apiCode = splitArray[1];
                                     string reqCoinPair = coinName + "@" + apiCode;
 
-                                    // Builds "COIN@API,COIN@API" by substring search, e.g.
+                                    // Builds "COIN@API,COIN@API", each whole pair once, e.g.
                                     // "ETHUSDT@BA,BTCUSDT@BA". The trailing comma is cut off
                                     // below.
-                                    if (reqCoinPairs.IndexOf(reqCoinPair) == -1)
+                                    if (("," + reqCoinPairs).IndexOf("," + reqCoinPair + ",") == -1)
                                     {
                                         reqCoinPairs += reqCoinPair + ",";
                                     }
@@ -1159,7 +1159,7 @@ namespace IxriVex
                                     string apiCode = splitArray[1];
                                     string reqCoinPair = coinName + "@" + apiCode ;
 
-                                    if (reqCoinPairs.IndexOf(reqCoinPair) == -1)
+                                    if (("," + reqCoinPairs).IndexOf("," + reqCoinPair + ",") == -1)
                                     {
                                         reqCoinPairs += reqCoinPair + ",";
                                     }
@@ -1310,7 +1310,7 @@ namespace IxriVex
                                     string apiCode = splitArray[1];
                                     string reqCoinPair = coinName + "@" + apiCode;
 
-                                    if (reqCoinPairs.IndexOf(reqCoinPair) == -1)
+                                    if (("," + reqCoinPairs).IndexOf("," + reqCoinPair + ",") == -1)
                                     {
                                         reqCoinPairs += reqCoinPair + ",";
                                     }
@@ -1425,7 +1425,7 @@ namespace IxriVex
                                     string apiCode = splitArray[1];
                                     string reqCoinPair = coinName + "@" + apiCode;
 
-                                    if (reqCoinPairs.IndexOf(reqCoinPair) == -1)
+                                    if (("," + reqCoinPairs).IndexOf("," + reqCoinPair + ",") == -1)
                                     {
                                         reqCoinPairs += reqCoinPair + ",";
                                     }
