@@ -112,7 +112,14 @@ namespace IxriVex
                 {
                     UpdateReport("正在进入" + ModelStr);
                     Thread.Sleep(1000);
-                    ShowMainForm(IsDemo);
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        if (!IsUserSelected)
+                        {
+                            IsUserSelected = true;
+                            ShowMainForm(IsDemo);
+                        }
+                    }));
                     break;
                 }
                 else//未到点
