@@ -425,10 +425,10 @@ namespace IxriVex
                 return;
             }
 
-            // This rejects the value when half of the sell pullback reaches the sell rise. With
-            // SellPercentLimit 2, a SellPercentBack of 4 fails (4 / 2 = 2 >= 2) and 3.9 passes
-            // (1.95). A sell rise of 0 skips the check.
-            if (cri.SellPercentLimit > 0 && (cri.SellPercentBack / 2) >= cri.SellPercentLimit)
+            // This rejects the value when the sell pullback reaches half of the sell rise. With
+            // SellPercentLimit 2, a SellPercentBack of 1 fails (1 >= 2 / 2) and 0.9 passes.
+            // A sell rise of 0 skips the check.
+            if (cri.SellPercentLimit > 0 && cri.SellPercentBack >= (cri.SellPercentLimit / 2))
             {
                 BaseProcess.Msg("卖出涨幅回调比例必须小于卖出涨幅的一半");
                 txtSellPercentBack.Focus();
@@ -839,7 +839,7 @@ namespace IxriVex
                 return;
             }
 
-            if (cri.SellPercentLimit > 0 && (cri.SellPercentBack / 2) >= cri.SellPercentLimit)
+            if (cri.SellPercentLimit > 0 && cri.SellPercentBack >= (cri.SellPercentLimit / 2))
             {
                 BaseProcess.Msg("卖出涨幅回调比例必须小于卖出涨幅的一半");
                 txtSellPercentBack.Focus();
