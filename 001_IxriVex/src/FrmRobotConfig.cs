@@ -343,8 +343,8 @@ namespace IxriVex
         private void SaveGrid()
         {
             // Serialised as ",id:coin,id:coin," with a comma on both ends; rows (5, "USDT") and
-            // (7, "BTC") give ",5:USDT,7:BTC,". An empty grid leaves just ",", length 1, so
-            // nothing is written.
+            // (7, "BTC") give ",5:USDT,7:BTC,". An empty grid leaves just ",", length 1, and is
+            // written as an empty AccountIDS.
             string text = ",";
             for (int i = 0; i < this.dgvList.Rows.Count; i++)
             {
@@ -357,9 +357,9 @@ namespace IxriVex
                     ","
                 });
             }
-            // A single pair already yields at least ",1:X," (length 5), so this test only
-            // separates an empty grid from a non-empty one.
-            if (text.Length > 2)
+            // A single pair already yields at least ",1:X," (length 5); an empty grid is saved
+            // as well, so a removed last pair does not stay stored.
+            if (text.Length > 2 || this.dgvList.Rows.Count == 0)
             {
                 KeyvalueInfo keyvalueInfo = (KeyvalueInfo)this.cboUpDirection.SelectedItem;
                 KeyvalueInfo keyvalueInfo2 = (KeyvalueInfo)this.cboCoinLevel.SelectedItem;
@@ -376,7 +376,7 @@ namespace IxriVex
                     // before.
                     CoinsRobotConfigInfo model = new CoinsRobotConfigInfo
                     {
-                        AccountIDS = text,
+                        AccountIDS = this.dgvList.Rows.Count == 0 ? "" : text,
                         CoinPercent = @decimal,
                         CoinSelectType = keyvalueInfo2.TypeValue,
                         UpDirectionType = keyvalueInfo.TypeValue,
@@ -396,7 +396,7 @@ namespace IxriVex
             this.SaveGrid();
             CoinsRobotConfig coinsRobotConfig = new CoinsRobotConfig();
             CoinsRobotConfigInfo item = coinsRobotConfig.GetItem();
-            if (item.AccountIDS == null || item.AccountIDS == "")
+            if ((item.AccountIDS == null || item.AccountIDS == "") && item.IsWorking == 0)
             {
                 BaseProcess.Msg("请先添加账户和计价币");
             }

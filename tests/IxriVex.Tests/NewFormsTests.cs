@@ -315,6 +315,24 @@ namespace IxriVex.Tests
         }
 
         [Fact]
+        public void RobotConfigDeletingTheLastPairKeepsNoPairAndStillStops()
+        {
+            long account = BaseProcess.InsertEntity("CoinsAccount", new CoinsAccountInfo { AccountName = "main", ApiCode = "ba" });
+            CoinsRobotConfig robot = new CoinsRobotConfig();
+            Assert.True(robot.Add(new CoinsRobotConfigInfo { AccountIDS = "," + account + ":USDT,", CoinPercent = 80, BanCoins = "", RuleConfig = "" }));
+            Assert.True(robot.SetWorkStatus(1));
+            using (FrmRobotConfig form = new FrmRobotConfig())
+            {
+                form.Show();
+                form.Find<DataGridView>("dgvList").Rows[0].Selected = true;
+                form.Press("btnDeleteRobot");
+                Assert.Equal("", robot.GetItem().AccountIDS);
+                Assert.Equal(new[] { "操作成功，请耐心等待约30秒" }, FormDriver.Messages(delegate { form.Press("btnOperation"); }));
+            }
+            Assert.Equal(0, robot.GetItem().IsWorking);
+        }
+
+        [Fact]
         public void TrendModifyBuyAmtSavesTheAmountAndLeavesTheStateAlone()
         {
             long id = BaseProcess.InsertEntity("CoinsTrend", new CoinsTrendInfo { BuyAmt = 10, Status = 2 });
