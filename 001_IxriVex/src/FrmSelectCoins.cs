@@ -257,6 +257,10 @@ namespace IxriVex
                 {
                     AddToSelected(dgvList.SelectedRows[i].Cells["Symbol"].Value.ToString(), Utils.GetDecimal(dgvList.SelectedRows[i].Cells["TradeVol"].Value.ToString()));
                     al.Add(dgvList.SelectedRows[i]);
+                    if (!IsMutile)
+                    {
+                        break;
+                    }
                 }
                 for (int i = 0; i < al.Count; i++)
                 {
@@ -340,7 +344,7 @@ namespace IxriVex
                         for (int j = 0; j < dgvList.Rows.Count; j++)
                         {
                             string sym = dgvList.Rows[j].Cells["Symbol"].Value.ToString();
-                            if (sym == key)
+                            if (sym == key && (IsMutile || dgvListSelected.Rows.Count == 0))
                             {
                                 decimal TradeVol = Utils.GetDecimal(dgvList.Rows[j].Cells["TradeVol"].Value.ToString());
                                 AddToSelected(sym, TradeVol);
