@@ -15,7 +15,8 @@ namespace IxriVex
         /// <summary>
         /// ID stays 0 for a new rule and for the sell-holdings mode, so btnSave_Click adds a rule;
         /// only the editing constructor sets it above 0, which makes Save update instead. ApiCode
-        /// and AccountID only preselect the exchange and account combos when the form loads.
+        /// and AccountID preselect the exchange and account combos when the form loads; ApiCode
+        /// then follows the chosen exchange.
         /// </summary>
         private long ID = 0;
         private string ApiCode = "";
@@ -170,6 +171,13 @@ namespace IxriVex
                 CurrentAccountItem = DefaultItem;
 
             BaseProcess.FillComboBox(this.cboAccount, "AccountName", "ID", accounts, DefaultItem, CurrentAccountItem);
+            // The chosen coin belongs to the exchange it was picked on, so another exchange clears it.
+            if (CurrentApiValue != ApiCode)
+            {
+                ApiCode = CurrentApiValue;
+                txtSymbol.Tag = null;
+                txtSymbol.Text = "";
+            }
         }
 
         private void btnSelectCoins_Click(object sender, EventArgs e)

@@ -640,6 +640,8 @@ namespace IxriVex
                 nowAcc = nullAcc;
             }
             BaseProcess.FillComboBox(cboAccount, "AccountName", "ID", acis, nullAcc, nowAcc);
+            txtSymbol.Tag = null;
+            txtSymbol.Text = "";
         }
         private void lblHow_Click(object sender, EventArgs e)
         {

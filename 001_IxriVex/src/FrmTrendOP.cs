@@ -115,6 +115,8 @@ namespace IxriVex
 
             if (selectValue == null) selectValue = c;
             BaseProcess.FillComboBox(this.cboAccount, "AccountName", "ID", arr, c, selectValue);
+            this.txtSymbol.Tag = null;
+            this.txtSymbol.Text = "";
         }
 
         /// <summary>
