@@ -596,7 +596,7 @@ namespace IxriVex
                 return;
             }
 
-            if (cri.CoinsName == null || cri.CoinsName == "")
+            if (cri.CoinsName == null || cri.CoinsName == "" || cboEqualCoinName.Text == BaseProcess.LocalizeString("选择计价币"))
             {
                 BaseProcess.Msg("请选择适用计价币");
                 cboEqualCoinName.Focus();
