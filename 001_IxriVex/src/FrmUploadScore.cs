@@ -117,7 +117,7 @@ namespace IxriVex
             }
             string phone = tokens[1];
 
-            string postDataArgus = "MobilePhone=" + phone + "&EqualCoinName=" + equalCoinName + "&ScoreDate=" + scoreDateStr + "&UploadTime=" + timeStamp + "&ScoreData=" + data;
+            string postDataArgus = "MobilePhone=" + HttpUtility.UrlEncode(phone) + "&EqualCoinName=" + HttpUtility.UrlEncode(equalCoinName) + "&ScoreDate=" + scoreDateStr + "&UploadTime=" + timeStamp + "&ScoreData=" + HttpUtility.UrlEncode(data);
             string check = Utils.MD5(phone + "&" + equalCoinName + "&" + scoreDateStr + "&" + timeStamp + "&" + data + "&" + "SIGN_KEY_PLACEHOLDER");
             postDataArgus += "&Sign=" + check;
 
