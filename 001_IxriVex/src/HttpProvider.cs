@@ -76,6 +76,9 @@ namespace IxriVex
 
                         string respContent = "{\"ret\":100,\"error\":\"unknown action\"}";
 
+                        try
+                        {
+
                         if (action == null || action == "")
                         {
                             string linkName = "";
@@ -1053,6 +1056,11 @@ namespace IxriVex
                                 respContent = "{\"ret\":101,\"error\":\"access denied\"}";
                             }
 
+                        }
+                        }
+                        catch (Exception e2)
+                        {
+                            respContent = "{\"ret\":102,\"error\":\"" + e2.Message.Replace("\r", "").Replace("\n", "").Replace("\"", "") + "\"}";
                         }
                         try
                         {
