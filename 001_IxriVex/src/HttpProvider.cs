@@ -939,7 +939,7 @@ namespace IxriVex
                                                 CoinsRecordInfo[] list = rule.GetList( apiCode, accountID, "", oldtime, newtime);
 
 
-                                                Hashtable table = new Hashtable();
+                                                Hashtable table = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
                                                 for (int i = 0; i < list.Length; i++)
                                                 {
                                                     if (list[i].LeverageType == 0)

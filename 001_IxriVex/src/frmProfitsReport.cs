@@ -84,7 +84,7 @@ namespace IxriVex
                 }
             }
 
-            Hashtable tEqualCoins = new Hashtable();
+            Hashtable tEqualCoins = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
 
             for (int i = 0; i < records.Length; i++)
             {

@@ -53,5 +53,28 @@ namespace IxriVex.Tests
                 Assert.Equal("{\"ret\":102,\"error\":\"invalid signature\"}", post(sign));
             }
         }
+
+        [Fact]
+        public void ProfitReportCountsAQuoteCoinOnceWhateverItsCase()
+        {
+            RSAHelper.RSAKEY key = RSAHelper.GetKey();
+            Assert.True(new BaseConfig().Add(new BaseConfigInfo { PubliceKey = key.PublicKey, PrivateKey = key.PrivateKey }));
+            int port = StandInFixture.FreePort();
+            HttpProvider.Init("127.0.0.1", port);
+            DateTime day = new DateTime(2024, 5, 1);
+            foreach (string coin in new[] { "USDT", "usdt" })
+            {
+                BaseProcess.InsertEntity("CoinsRecord", new CoinsRecordInfo { ApiCode = "ba", CoinsName = "BTC", EqualCoinName = coin, Status = 2, ProfitsAmt = 1.5m, CreateTime = day.AddHours(10) });
+            }
+            string body = "{\"ApiCode\":\"\",\"AccountID\":0,\"StartTime\":\"2024-05-01\",\"EndTime\":\"2024-05-01\"}";
+            string sign = RSAHelper.EncryptByPublicKey("action=query_report&ts=1&md5=" + Utils.MD5(body), key.PublicKey);
+            using (WebClient web = new WebClient())
+            {
+                JObject answer = JObject.Parse(web.UploadString("http://127.0.0.1:" + port + "/?action=query_report&ts=1&sign=" + Uri.EscapeDataString(sign), body));
+                // one coin: its day and its total, each with both records
+                Assert.Equal(new[] { "2024-05-01:3:2", BaseProcess.LocalizeString("合计") + ":3:2" },
+                    answer["list"].Select(row => row["DateString"] + ":" + (decimal)row["ProfitsAmt"] + ":" + row["BillCount"]));
+            }
+        }
     }
 }

@@ -315,6 +315,21 @@ namespace IxriVex.Tests
         }
 
         [Fact]
+        public void ProfitsReportCountsAQuoteCoinOnceWhateverItsCase()
+        {
+            foreach (string coin in new[] { "USDT", "usdt" })
+            {
+                BaseProcess.InsertEntity("CoinsRecord", new CoinsRecordInfo { ApiCode = "ba", CoinsName = "BTC", EqualCoinName = coin, Status = 2, ProfitsAmt = 1.5m, CreateTime = DateTime.Now });
+            }
+            using (FrmProfitsReport form = new FrmProfitsReport())
+            {
+                form.Show();
+                DataGridViewRow total = Assert.Single(form.Find<DataGridView>("dgvList").Rows.Cast<DataGridViewRow>(), row => (string)row.Cells["DateString"].Value == BaseProcess.LocalizeString("合计"));
+                Assert.Equal(new object[] { 3m, 2 }, new[] { total.Cells["ProfitsAmt"].Value, total.Cells["BillCount"].Value });
+            }
+        }
+
+        [Fact]
         public void RobotConfigDeletingTheLastPairKeepsNoPairAndStillStops()
         {
             long account = BaseProcess.InsertEntity("CoinsAccount", new CoinsAccountInfo { AccountName = "main", ApiCode = "ba" });
