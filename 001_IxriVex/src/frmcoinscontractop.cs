@@ -1299,7 +1299,7 @@ namespace IxriVex
             StrKeyValueInfo sktItem = (StrKeyValueInfo)cboTimeType.SelectedItem;
             CoinsPriceInfo cpItem = (CoinsPriceInfo)cboCoinsName.SelectedItem;
             string apicode = ((CoinsApiInfo)cboApiCode.SelectedItem).ApiCode;
-            if (cpItem != null && apicode != null && apicode != "" && cpItem.CoinName != null && cpItem.CoinName != "")
+            if (sktItem != null && cpItem != null && apicode != null && apicode != "" && cpItem.CoinName != null && cpItem.CoinName != "")
             {
                 // The price row is looked up by the uppercased coin name followed by the
                 // uppercased period value, for example "abc" and "xy" give "ABCXY".
