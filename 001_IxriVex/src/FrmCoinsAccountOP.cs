@@ -165,25 +165,25 @@ namespace IxriVex
             if (!BaseProcess.IsDemoVersion)
             {
                 // Starts true so codes with no qualification check pass.
-                bool flag = true;
+                bool canRebate = true;
                 String info = "";
                 if (ca.ApiCode == "ba")
                 {
-                    flag = BAUtils.IsCanRebate(ca, ref info);
+                    canRebate = BAUtils.IsCanRebate(ca, ref info);
                 }
                 if (ca.ApiCode == "bac")
                 {
-                    flag = BACUtils.IsCanRebate(ca, ref info);
+                    canRebate = BACUtils.IsCanRebate(ca, ref info);
                 }
                 if (ca.ApiCode == "bgs")
                 {
-                    flag = BGSUtils.IsCanRebate(ca, ref info);
+                    canRebate = BGSUtils.IsCanRebate(ca, ref info);
                 }
                 if (ca.ApiCode == "bgu")
                 {
-                    flag = BGUUtils.IsCanRebate(ca, ref info);
+                    canRebate = BGUUtils.IsCanRebate(ca, ref info);
                 }
-                if (!flag)
+                if (!canRebate)
                 {
                     // Fallback message when a check fails without giving details.
                     if (info == "")

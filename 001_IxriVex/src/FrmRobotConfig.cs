@@ -86,17 +86,17 @@ namespace IxriVex
         {
             while (true)
             {
-                string text = "";
+                string messages = "";
                 if (BaseProcess.RobotMessageList != null && BaseProcess.RobotMessageList.Count > 0)
                 {
                     for (int i = 0; i < BaseProcess.RobotMessageList.Count; i++)
                     {
-                        text = text + (string)BaseProcess.RobotMessageList[i] + "\r\n";
+                        messages = messages + (string)BaseProcess.RobotMessageList[i] + "\r\n";
                     }
                 }
                 // Runs every 2 seconds even when the list is empty, replacing the whole report
                 // text each time.
-                UpdateMessage(text);
+                UpdateMessage(messages);
                 Thread.Sleep(2000);
             }
         }
@@ -260,7 +260,7 @@ namespace IxriVex
         {
             CoinsApiInfo coinsApiInfo = (CoinsApiInfo)this.cboApiCode.SelectedItem;
             CoinsAccountInfo coinsAccountInfo = (CoinsAccountInfo)this.cboAccount.SelectedItem;
-            string text = this.cboEqualCoin.Text;
+            string equalCoin = this.cboEqualCoin.Text;
             // Placeholder entries are rejected by ID; the account placeholder is built with ID 0.
             if (coinsApiInfo.ID <= 0L)
             {
@@ -274,24 +274,24 @@ namespace IxriVex
                 }
                 else
                 {
-                    if (text == "")
+                    if (equalCoin == "")
                     {
                         BaseProcess.Msg("请选择计价币");
                     }
                     else
                     {
-                        bool flag = false;
+                        bool existed = false;
                         for (int i = 0; i < this.dgvList.Rows.Count; i++)
                         {
                             // A pair is identified by account ID plus quote coin, so one account
                             // may be listed once per quote coin.
-                            if (this.dgvList.Rows[i].Cells["ID"].Value.ToString() == coinsAccountInfo.ID.ToString() && this.dgvList.Rows[i].Cells["EqualCoinName"].Value.ToString() == text)
+                            if (this.dgvList.Rows[i].Cells["ID"].Value.ToString() == coinsAccountInfo.ID.ToString() && this.dgvList.Rows[i].Cells["EqualCoinName"].Value.ToString() == equalCoin)
                             {
-                                flag = true;
+                                existed = true;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (existed)
                         {
                             BaseProcess.Msg("当前记录已经存在，请检查！");
                         }
@@ -302,7 +302,7 @@ namespace IxriVex
                                 coinsAccountInfo.ID.ToString(),
                                 coinsApiInfo.ApiName,
                                 coinsAccountInfo.AccountName,
-                                text
+                                equalCoin
                             });
                             // Every accepted add is persisted at once.
                             SaveGrid();
@@ -314,27 +314,27 @@ namespace IxriVex
 
         private void btnDeleteRobot_Click(object sender, EventArgs e)
         {
-            object obj = BaseProcess.FindKeyValueFormGridSingle(this.dgvList, "ID");
-            object obj2 = BaseProcess.FindKeyValueFormGridSingle(this.dgvList, "EqualCoinName");
+            object selectedId = BaseProcess.FindKeyValueFormGridSingle(this.dgvList, "ID");
+            object selectedCoin = BaseProcess.FindKeyValueFormGridSingle(this.dgvList, "EqualCoinName");
             // Nothing is removed when no selected ID is found.
-            if (obj != null)
+            if (selectedId != null)
             {
-                long num = System.Convert.ToInt64(obj);
-                string text = obj2.ToString();
-                int num2 = -1;
+                long accountId = System.Convert.ToInt64(selectedId);
+                string equalCoin = selectedCoin.ToString();
+                int rowIndex = -1;
                 for (int i = 0; i < this.dgvList.Rows.Count; i++)
                 {
                     // The selected row is found again by its ID and quote coin, which the add
                     // check keeps unique, and the first match is removed.
-                    if (this.dgvList.Rows[i].Cells["ID"].Value.ToString() == num.ToString() && this.dgvList.Rows[i].Cells["EqualCoinName"].Value.ToString() == text)
+                    if (this.dgvList.Rows[i].Cells["ID"].Value.ToString() == accountId.ToString() && this.dgvList.Rows[i].Cells["EqualCoinName"].Value.ToString() == equalCoin)
                     {
-                        num2 = i;
+                        rowIndex = i;
                         break;
                     }
                 }
-                if (num2 > -1)
+                if (rowIndex > -1)
                 {
-                    this.dgvList.Rows.RemoveAt(num2);
+                    this.dgvList.Rows.RemoveAt(rowIndex);
                     this.SaveGrid();
                 }
             }
@@ -345,12 +345,12 @@ namespace IxriVex
             // Serialised as ",id:coin,id:coin," with a comma on both ends; rows (5, "USDT") and
             // (7, "BTC") give ",5:USDT,7:BTC,". An empty grid leaves just ",", length 1, and is
             // written as an empty AccountIDS.
-            string text = ",";
+            string pairs = ",";
             for (int i = 0; i < this.dgvList.Rows.Count; i++)
             {
-                text = string.Concat(new string[]
+                pairs = string.Concat(new string[]
                 {
-                    text,
+                    pairs,
                     this.dgvList.Rows[i].Cells["ID"].Value.ToString(),
                     ":",
                     this.dgvList.Rows[i].Cells["EqualCoinName"].Value.ToString(),
@@ -359,14 +359,14 @@ namespace IxriVex
             }
             // A single pair already yields at least ",1:X," (length 5); an empty grid is saved
             // as well, so a removed last pair does not stay stored.
-            if (text.Length > 2 || this.dgvList.Rows.Count == 0)
+            if (pairs.Length > 2 || this.dgvList.Rows.Count == 0)
             {
-                KeyvalueInfo keyvalueInfo = (KeyvalueInfo)this.cboUpDirection.SelectedItem;
-                KeyvalueInfo keyvalueInfo2 = (KeyvalueInfo)this.cboCoinLevel.SelectedItem;
-                decimal @decimal = FuncUtility.Utils.GetDecimal(this.txtCoinPercent.Text);
+                KeyvalueInfo upDirection = (KeyvalueInfo)this.cboUpDirection.SelectedItem;
+                KeyvalueInfo coinLevel = (KeyvalueInfo)this.cboCoinLevel.SelectedItem;
+                decimal coinPercent = FuncUtility.Utils.GetDecimal(this.txtCoinPercent.Text);
                 // A percentage of zero or below stops the save with a message, so the stored
                 // config keeps its earlier values.
-                if (@decimal <= 0m)
+                if (coinPercent <= 0m)
                 {
                     BaseProcess.Msg("分配资金比例太低！");
                 }
@@ -376,10 +376,10 @@ namespace IxriVex
                     // before.
                     CoinsRobotConfigInfo model = new CoinsRobotConfigInfo
                     {
-                        AccountIDS = this.dgvList.Rows.Count == 0 ? "" : text,
-                        CoinPercent = @decimal,
-                        CoinSelectType = keyvalueInfo2.TypeValue,
-                        UpDirectionType = keyvalueInfo.TypeValue,
+                        AccountIDS = this.dgvList.Rows.Count == 0 ? "" : pairs,
+                        CoinPercent = coinPercent,
+                        CoinSelectType = coinLevel.TypeValue,
+                        UpDirectionType = upDirection.TypeValue,
                         BanCoins = this.txtBanCoins.Text.Replace("，", ",").Replace("，", ",").Replace("\r", "").Replace("\n", ""),
                         RuleType = 0,
                         RuleConfig = ""
@@ -402,26 +402,26 @@ namespace IxriVex
             }
             else
             {
-                bool flag = false;
+                bool done = false;
                 // IsWorking 0 means stopped; the button text flips only when SetWorkStatus reports
                 // success.
                 if (item.IsWorking == 0)
                 {
-                    flag = coinsRobotConfig.SetWorkStatus(1);
-                    if (flag)
+                    done = coinsRobotConfig.SetWorkStatus(1);
+                    if (done)
                     {
                         this.btnOperation.Text = "停止托管";
                     }
                 }
                 else
                 {
-                    flag = coinsRobotConfig.SetWorkStatus(0);
-                    if (flag)
+                    done = coinsRobotConfig.SetWorkStatus(0);
+                    if (done)
                     {
                         this.btnOperation.Text = "启动托管";
                     }
                 }
-                if (flag)
+                if (done)
                 {
                     BaseProcess.Msg("操作成功，请耐心等待约30秒");
                 }

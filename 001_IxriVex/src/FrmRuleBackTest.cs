@@ -41,38 +41,38 @@ namespace IxriVex
 		{
 			if (this.txtArchiveFolder.Text != "")
 			{
-				string[] directories = Directory.GetDirectories(this.txtArchiveFolder.Text);
-				Dictionary<string, ArrayList> dictionary = new Dictionary<string, ArrayList>();
-				string text = "";
-				for (int i = 0; i < directories.Length; i++)
+				string[] coinFolders = Directory.GetDirectories(this.txtArchiveFolder.Text);
+				Dictionary<string, ArrayList> index = new Dictionary<string, ArrayList>();
+				string symbols = "";
+				for (int i = 0; i < coinFolders.Length; i++)
 				{
-					string text2 = directories[i];
-					string[] directories2 = Directory.GetDirectories(text2);
-					string symbol = new DirectoryInfo(text2).Name.ToLower();
-					if (directories2.Length != 0)
+					string coinFolder = coinFolders[i];
+					string[] quoteFolders = Directory.GetDirectories(coinFolder);
+					string symbol = new DirectoryInfo(coinFolder).Name.ToLower();
+					if (quoteFolders.Length != 0)
 					{
-						for (int j = 0; j < directories2.Length; j++)
+						for (int j = 0; j < quoteFolders.Length; j++)
 						{
-							string name = new DirectoryInfo(directories2[j]).Name;
+							string name = new DirectoryInfo(quoteFolders[j]).Name;
 							// Keys join the folder and subfolder names in lower case, e.g. folders
 							// BTC\USDT give "btc_usdt".
-							string text3 = symbol + "_" + name.ToLower();
-							string[] files = Directory.GetFiles(directories2[j]);
-							ArrayList arrayList = new ArrayList();
+							string key = symbol + "_" + name.ToLower();
+							string[] files = Directory.GetFiles(quoteFolders[j]);
+							ArrayList times = new ArrayList();
 							for (int k = 0; k < files.Length; k++)
 							{
 								FileInfo fileInfo = new FileInfo(files[k]);
 								// Each file name minus ".dat" is read as a long, and sorting puts
 								// the times in ascending order.
-								arrayList.Add(Utils.GetLong(fileInfo.Name.ToLower().Replace(".dat", "")));
+								times.Add(Utils.GetLong(fileInfo.Name.ToLower().Replace(".dat", "")));
 							}
-							arrayList.Sort();
+							times.Sort();
 							// If two folders give the same lower-cased key, only the first is
 							// kept, so txtSymbols lists each key once, each followed by a comma.
-							if (!dictionary.ContainsKey(text3))
+							if (!index.ContainsKey(key))
 							{
-								dictionary.Add(text3, arrayList);
-								text = text + text3 + ",";
+								index.Add(key, times);
+								symbols = symbols + key + ",";
 							}
 						}
 					}
@@ -80,8 +80,8 @@ namespace IxriVex
 				// The index is published only after the whole scan, and it replaces any earlier
 				// one.
 				FrmBoard.BackTestDataFolder = this.txtArchiveFolder.Text;
-				FrmBoard.BackTestDataIndex = dictionary;
-				this.txtSymbols.Text = text;
+				FrmBoard.BackTestDataIndex = index;
+				this.txtSymbols.Text = symbols;
 			}
 		}
 
