@@ -76,7 +76,7 @@ namespace IxriVex.Tests
     }
 
     /// <summary>
-    /// The forms added for issue 11, each driven through its own controls against a fresh database.
+    /// The program's forms, each driven through its own controls against a fresh database.
     /// </summary>
     public class NewFormsTests : IClassFixture<VendorFixture>, IDisposable
     {
