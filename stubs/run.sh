@@ -6,7 +6,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build IxriVex.sln -v q -nologo
-out=$PWD/001_IxriVex/bin/Debug/net48
+out=$PWD/IxriVex/bin/Debug/net48
 port=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 mono stubs/StandIn/bin/Debug/net48/StandIn.exe "$port" &
 standin=$!
@@ -14,7 +14,7 @@ trap 'kill $standin 2>/dev/null || true' EXIT
 sed -E -e "s#(key=\"ApiUrl_([a-z0-9]+)\" value=\")[^\"]*#\1http://127.0.0.1:$port/\2#" \
        -e "s#(key=\"BaseDomain\" value=\")[^\"]*#\1http://127.0.0.1:$port/vendor/#" \
        -e "s#(key=\"NtpServer\" value=\")[^\"]*#\1127.0.0.1:$port#" \
-       001_IxriVex/App.config > "$out/IxriVex.exe.config"
+       IxriVex/App.config > "$out/IxriVex.exe.config"
 if [ -z "${DISPLAY:-}" ]; then
     Xvfb :98 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     trap 'kill $standin $! 2>/dev/null || true' EXIT
