@@ -224,9 +224,6 @@ namespace IxriVex
                 {
                     Invoke(d, new object[] { GridIndex, BuyAmt, BuyPrice, BuyFee, TotalFee, AvgPrice });
                 }
-                catch (ObjectDisposedException)
-                {
-                }
                 catch (InvalidOperationException)
                 {
                 }
