@@ -258,6 +258,7 @@ namespace IxriVex
         /// </summary>
         private void FrmBillCancel_Load(object sender, EventArgs e)
         {
+            timer.AutoReset = false;
             timer.Enabled = true;
             timer.Interval = 3000; //3s
             timer.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
@@ -267,8 +268,8 @@ namespace IxriVex
         {
             // Runs on the timer thread, so results reach the labels only through UpdateReport.
             QueryBillStatus();
-            // The timer is switched off after the first query, so the labels show one snapshot and
-            // are not refreshed while the dialog stays open.
+            // The timer fires once (AutoReset off), so the labels show one snapshot and are not
+            // refreshed while the dialog stays open.
             timer.Enabled = false;
         }
 

@@ -43,6 +43,7 @@ namespace IxriVex
         {
             BindApiCode();
             // The first fetch waits one second after load.
+            timer.AutoReset = false;
             timer.Enabled = true;
             timer.Interval = 1000;
             timer.Elapsed += Timer_Elapsed;
@@ -67,8 +68,8 @@ namespace IxriVex
 
         private void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // Runs only once because the timer is switched off after the first call. Later fetches
-            // come only from the reload button.
+            // Runs only once because the timer does not reset itself. Later fetches come only from
+            // the reload button.
             BindPloy();
             timer.Enabled = false;
         }

@@ -32,8 +32,9 @@ namespace IxriVex {
             BindApiCode();
 
             // System.Timers.Timer fires on a thread-pool thread about one second after Load.
-            // Timer_Elapsed disables it after the first tick, so the purchased list loads once
-            // automatically; later loads come from the reload button.
+            // It fires only once, so the purchased list loads once automatically; later loads come
+            // from the reload button.
+            timer.AutoReset = false;
             timer.Enabled = true;
             timer.Interval = 1000;
             timer.Elapsed += Timer_Elapsed;

@@ -49,8 +49,8 @@ namespace IxriVex
             BindApiCode();
 
             // System.Timers.Timer raises Elapsed on a thread-pool thread, so the first list load
-            // runs about one second after Load and off the UI thread. The handler turns the timer
-            // off after its call.
+            // runs about one second after Load and off the UI thread. The timer fires only once.
+            timer.AutoReset = false;
             timer.Enabled = true;
             timer.Interval = 1000;
             timer.Elapsed += Timer_Elapsed;

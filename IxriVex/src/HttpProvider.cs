@@ -251,7 +251,8 @@ namespace IxriVex
 
                                 string signRemote = RSAHelper.DecryptByPrivateKey(sign, configInfo.PrivateKey);
 
-                                if (signOrigin == signRemote)
+                                // A sign older or newer than five minutes by this PC's clock is refused, so a captured request cannot be replayed later
+                                if (signOrigin == signRemote && Math.Abs(Utils.Unix_TimeStamp(DateTime.UtcNow) - ts) <= 300)
                                 {
                                     JObject parameters = null;
                                     try
